@@ -11,7 +11,6 @@ namespace BlossomDrawingBoard
    using WELRANIA.Utils.Extensions;
    using WELRANIA.Utils.Serialization;
    using WELRANIA.TcpSocket;
-   using Sesame;
 
    public partial class DrawingServer : IDataPacketHandler
    {

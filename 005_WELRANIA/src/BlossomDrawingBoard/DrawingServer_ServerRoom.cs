@@ -8,7 +8,6 @@ namespace BlossomDrawingBoard
    using System.Threading.Tasks;
    using WELRANIA.Utils;
    using WELRANIA.Utils.Extensions;
-   using TouchBackEnd;
    using WELRANIA.TcpSocket;
    using WELRANIA.Utils.Serialization;
 

@@ -2,8 +2,6 @@ namespace BlossomDrawingBoard
 {
    using WELRANIA.Utils;
    using WELRANIA.Utils.Extensions;
-   using TouchBackEnd;
-   using Sesame;
 
    public partial class DrawingServer
    {

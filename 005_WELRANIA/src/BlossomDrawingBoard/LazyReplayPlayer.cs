@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-using DrawingClient;
+using static BlossomDrawingBoard.DrawingClient;
 
 namespace BlossomDrawingBoard
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using WELRANIA.AutoUpdater.GenericPlatform;
 using WELRANIA.GF.ExternalServices;
 
 namespace WELRANIA.AutoUpdater

@@ -5,7 +5,6 @@ using WELRANIA.GF.InternalServices;
 using WELRANIA.GF.DataTypes;
 using WELRANIA.GF.ExternalServices;
 using WELRANIA.Utils.Serialization;
-using WELRANIA.GF.Factory;
 
 namespace WELRANIA.GF
 {

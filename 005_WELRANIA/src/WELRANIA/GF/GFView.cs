@@ -81,7 +81,7 @@ namespace WELRANIA.GF
                 {
                     foreach (var view in subViewList)
                     {
-                        (view as IGFNotifyContainerRectChanged).CastAndDo(nc => nc.OnContainerRectChanged(positionChanged, sizeChanged));
+                        (view as IGFNotifyContainerRectChanged).CastAndDo<IGFNotifyContainerRectChanged>(nc => nc.OnContainerRectChanged(positionChanged, sizeChanged));
                     }
                 }
             }
@@ -173,7 +173,7 @@ namespace WELRANIA.GF
             }
             container = c;
             OnContainerAssigned(c);
-            (this as IGFNotifyContainerRectChanged).CastAndDo(nc => nc.OnContainerRectChanged(true, true));
+            (this as IGFNotifyContainerRectChanged).CastAndDo<IGFNotifyContainerRectChanged>(nc => nc.OnContainerRectChanged(true, true));
         }
 
         protected virtual void OnContainerAssigned(IGFView c)

@@ -42,6 +42,11 @@ namespace WELRANIA.Utils
 			Reset(array, startIndex, length, maxLength, canWrite);
 		}
 		
+		public WELRANIAByteArrayStream(byte[] array, int startIndex, int length)
+		{
+			Reset(array, startIndex, length, length, false);
+		}
+		
 		public WELRANIAByteArrayStream(byte[] array)
 		{
 			Reset(array, 0, array.Length, array.Length, true);

@@ -22,6 +22,11 @@ namespace WELRANIA.Utils
 			return -1;
 		}
 
+		public bool Contains(T item)
+		{
+			return IndexOf(item) >= 0;
+		}
+
 		public void Insert(int index, T item)
 		{
 			// index equal to count is allowed and appends.

@@ -524,7 +524,7 @@ namespace WELRANIA.WeirdScript
             // " at beginning and at end
             if (s.Length > 1 && s[0] == '"' && s[s.Length - 1] == '"')
             {
-                bw.Write((byte)HSVariable.HSVType.String);
+                bw.Write((byte)LiteralType.String);
                 // Resolve the content
                 bw.Write(s.Length == 2 ? "" : s.Substring(1, s.Length - 2));
                 resolved = true;

@@ -47,7 +47,7 @@ namespace WELRANIA.GF.Common
 				int y = 10;
 				foreach (IGFFileInfo file in currentFiles)
 				{
-					dc.DrawText(this, new GFPoint(x, y), file.Path, GFColor.White, 14.0f, null);
+					dc.DrawText(this, new GFPoint(x, y), file.Path, GFColor.White, 14.0f, null, 0);
 					y += 24;
 				}
 			}

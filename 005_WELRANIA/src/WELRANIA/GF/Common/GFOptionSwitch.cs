@@ -76,7 +76,7 @@ namespace WELRANIA.GF.Common
 				int ti = dc.PushClip(tr);
 				// Text size is half the area height plus one, times TextSizeScale. For example, a
 				// height of 39 gives 20.5.
-				dc.DrawTextCenter(this, tr, op.DisplayText, TextColor, (float)((tr.Height / 2.0 + 1.0) * TextSizeScale), TextFont);
+				dc.DrawTextCenter(this, tr, op.DisplayText, TextColor, (float)((tr.Height / 2.0 + 1.0) * TextSizeScale), TextFont, 0);
 				dc.PopTransform(ti);
 			}
 		}

@@ -3,7 +3,7 @@ namespace WELRANIA.GF.DataTypes
     /// <summary>
     /// 颜色信息
     /// </summary>
-    public struct GFColor : Utils.Serialization.IRDNTBinary
+    public struct GFColor : WELRANIA.Utils.Serialization.IRDNTBinary
     {
         /// <summary>
         /// 颜色透明

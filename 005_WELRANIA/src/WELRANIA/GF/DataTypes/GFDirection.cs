@@ -5,7 +5,7 @@ namespace WELRANIA.GF.DataTypes
     /// GFDirection.Left、Right、Up、Down、Forward、Backward、WPositive、WNegative
     /// GFDirection.Horizontal、Vertical、ForwardBackword、WBothDirection
     /// </summary>
-    public struct GFDirection : Utils.Serialization.IRDNTBinary
+    public struct GFDirection : WELRANIA.Utils.Serialization.IRDNTBinary
     {
         // 0=[X] 1=[Y] 2=[Z] 3=[W]
         [System.Flags]

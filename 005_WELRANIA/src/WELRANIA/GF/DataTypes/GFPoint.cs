@@ -5,7 +5,7 @@ namespace WELRANIA.GF.DataTypes
     /// <summary>
     /// 2维 点
     /// </summary>
-    public struct GFPoint : Utils.Serialization.IRDNTBinary
+    public struct GFPoint : WELRANIA.Utils.Serialization.IRDNTBinary
     {
         public static readonly GFPoint Empty = new GFPoint();
         /// <summary>

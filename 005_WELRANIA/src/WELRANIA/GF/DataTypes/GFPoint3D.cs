@@ -5,7 +5,7 @@ namespace WELRANIA.GF.DataTypes
     /// <summary>
     /// 3维 点
     /// </summary>
-    public struct GFPoint3D : Utils.Serialization.IRDNTBinary
+    public struct GFPoint3D : WELRANIA.Utils.Serialization.IRDNTBinary
     {
         public static readonly GFPoint3D Empty = new GFPoint3D();
         /// <summary>

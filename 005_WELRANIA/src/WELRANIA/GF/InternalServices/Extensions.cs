@@ -296,6 +296,11 @@ namespace WELRANIA.GF.InternalServices
 			return view.RectToContainer(q).P1;
 		}
 
+		public static GFPoint PointToContainer(this GFPoint p, IGFView view)
+		{
+			return view.PointToContainer(p);
+		}
+
 		public static GFRect RectFromContainer(this IGFView view, GFRect rect)
 		{
 			if (view.Container != null)

@@ -108,7 +108,7 @@ namespace WELRANIA.GF.InternalServices
 			return result;
 		}
 
-		public static IGFInteractiveView HitView(this IGFView target, GFPoint p, int maxDepth)
+		public static IGFInteractiveView HitView(this IGFView target, GFPoint p, int maxDepth = -1)
 		{
 			if (p.IsInvalid() || !target.Visible)
 				return null;
