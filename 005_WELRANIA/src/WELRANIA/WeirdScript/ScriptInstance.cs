@@ -110,35 +110,35 @@ namespace WELRANIA.WeirdScript
                         {
                             object a1 = stack.Pop();
                             object a2 = stack.Pop();
-                            stack.Push((dynamic)a1 + a2);
+                            stack.Push((dynamic)a1 + (dynamic)a2);
                             break;
                         }
                     case OpCode.Subtract:
                         {
                             object s1 = stack.Pop();
                             object s2 = stack.Pop();
-                            stack.Push((dynamic)s1 - s2);
+                            stack.Push((dynamic)s1 - (dynamic)s2);
                             break;
                         }
                     case OpCode.Multiply:
                         {
                             object m1 = stack.Pop();
                             object m2 = stack.Pop();
-                            stack.Push((dynamic)m1 * m2);
+                            stack.Push((dynamic)m1 * (dynamic)m2);
                             break;
                         }
                     case OpCode.Divide:
                         {
                             object d1 = stack.Pop();
                             object d2 = stack.Pop();
-                            stack.Push((dynamic)d1 / d2);
+                            stack.Push((dynamic)d1 / (dynamic)d2);
                             break;
                         }
                     case OpCode.Modulus:
                         {
                             object mod1 = stack.Pop();
                             object mod2 = stack.Pop();
-                            stack.Push((dynamic)mod1 % mod2);
+                            stack.Push((dynamic)mod1 % (dynamic)mod2);
                             break;
                         }
                     case OpCode.Store:
@@ -382,35 +382,35 @@ namespace WELRANIA.WeirdScript
                         {
                             object a = stack.Pop();
                             object b = stack.Pop();
-                            stack.Push((dynamic)a && b);
+                            stack.Push((dynamic)a && (dynamic)b);
                             break;
                         }
                     case OpCode.ConditionalOR:
                         {
                             object a = stack.Pop();
                             object b = stack.Pop();
-                            stack.Push((dynamic)a || b);
+                            stack.Push((dynamic)a || (dynamic)b);
                             break;
                         }
                     case OpCode.Inequal:
                         {
                             object a = stack.Pop();
                             object b = stack.Pop();
-                            stack.Push((dynamic)a != b);
+                            stack.Push((dynamic)a != (dynamic)b);
                             break;
                         }
                     case OpCode.BitAnd:
                         {
                             object a = stack.Pop();
                             object b = stack.Pop();
-                            stack.Push((dynamic)a & b);
+                            stack.Push((dynamic)a & (dynamic)b);
                             break;
                         }
                     case OpCode.BitOr:
                         {
                             object a = stack.Pop();
                             object b = stack.Pop();
-                            stack.Push((dynamic)a | b);
+                            stack.Push((dynamic)a | (dynamic)b);
                             break;
                         }
                     case OpCode.CreateObject:
@@ -580,35 +580,35 @@ namespace WELRANIA.WeirdScript
                         {
                             var v1 = stack.Pop();
                             var v2 = stack.Pop();
-                            stack.Push((dynamic)v1 == v2);
+                            stack.Push((dynamic)v1 == (dynamic)v2);
                             break;
                         }
                     case OpCode.Less:
                         {
                             var v1 = stack.Pop();
                             var v2 = stack.Pop();
-                            stack.Push((dynamic)v1 < v2);
+                            stack.Push((dynamic)v1 < (dynamic)v2);
                             break;
                         }
                     case OpCode.Less_Equal:
                         {
                             var v1 = stack.Pop();
                             var v2 = stack.Pop();
-                            stack.Push((dynamic)v1 <= v2);
+                            stack.Push((dynamic)v1 <= (dynamic)v2);
                             break;
                         }
                     case OpCode.Greater:
                         {
                             var v1 = stack.Pop();
                             var v2 = stack.Pop();
-                            stack.Push((dynamic)v1 > v2);
+                            stack.Push((dynamic)v1 > (dynamic)v2);
                             break;
                         }
                     case OpCode.Greater_Equal:
                         {
                             var v1 = stack.Pop();
                             var v2 = stack.Pop();
-                            stack.Push((dynamic)v1 >= v2);
+                            stack.Push((dynamic)v1 >= (dynamic)v2);
                             break;
                         }
                     default:
@@ -1152,7 +1152,7 @@ namespace WELRANIA.WeirdScript
                 }
             }
 
-            if (t == null && ptr == null)
+            if (t == null)
             {
                 return null;
             }
