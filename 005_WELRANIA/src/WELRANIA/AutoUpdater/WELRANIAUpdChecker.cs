@@ -290,6 +290,7 @@ namespace WELRANIA.AutoUpdater
 								fail = true;
 								break;
 							}
+						progressCallback?.Invoke((int)(p * i));
 						i++;
 					}
 
@@ -461,6 +462,7 @@ namespace WELRANIA.AutoUpdater
 
 
 			// save xml
+			if (!fail)
 			try
 			{
 				using (FileStream fs = new FileStream(Path.Combine(localFolder, "WELRANIAAutoUpdater.LocalList.xml"), FileMode.Create, FileAccess.Write))

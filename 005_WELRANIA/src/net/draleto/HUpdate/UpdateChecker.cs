@@ -321,6 +321,7 @@ namespace net.draleto.HUpdate
 							break;
 						}
 					}
+					if (deleProgress != null) deleProgress((int)(filePercentage * currentFileIndex));
 					currentFileIndex++;
 				}
 			}
@@ -496,6 +497,7 @@ namespace net.draleto.HUpdate
 			}
 
 			//写入列表文件
+			if (!errorInUpdate)
 			try
 			{
 				using (FileStream fs = new FileStream(Path.Combine(localFolder, "HUpdate.LocalList.xml"), FileMode.Create, FileAccess.Write))
