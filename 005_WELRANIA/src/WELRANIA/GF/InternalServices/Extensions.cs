@@ -264,24 +264,22 @@ namespace WELRANIA.GF.InternalServices
 		}
 
 		/// <summary>
-		/// Steps run in the reverse order of TransformRectInDefault: remove origin, scale, move to
-		/// position, rotate about the scaled rect's center, then remove the view offset.
+		/// Steps run in the reverse order of TransformRectInDefault: remove the view offset, rotate
+		/// about the view's own center, then remove origin, scale and move to position.
 		/// </summary>
 		public static GFRect TransformRectOutDefault(this IGFView container, IGFView view, GFRect rect)
 		{
 			if (rect.IsInvalid())
 				return GFRect.Invalid;
 
+			var p = rect.P1.CalcOffset(-view.ViewOffset.X, -view.ViewOffset.Y).CalcRotate(view.GetViewOriginalRect().GetCenter(),
+				view.Rect.Rotation);
+			rect.Rotation += view.Rect.Rotation;
+			rect.SetP1(p);
+
 			rect.Offset(new GFPoint(-view.Origin.X, -view.Origin.Y));
 			rect.Scale(view.Scale.Width, view.Scale.Height, true);
 			rect.Offset(view.Rect.Position.X, view.Rect.Position.Y);
-
-			var p = rect.P1.CalcRotate(view.Rect.CalcScale(view.Scale.Width, view.Scale.Height, true).GetCenter(),
-				view.Rect.Rotation);
-			p.Offset(new GFPoint(-view.ViewOffset.X, -view.ViewOffset.Y));
-			rect.Rotation += view.Rect.Rotation;
-
-			rect.SetP1(p);
 			return rect;
 		}
 
