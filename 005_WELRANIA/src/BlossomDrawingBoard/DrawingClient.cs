@@ -1359,6 +1359,10 @@ namespace BlossomDrawingBoard
                                 OpCode = cmd,
                                 TimeStamp = (uint)(isControlData ? (int)br.ReadUInt32() : 0),
                             });
+                            if (isControlData)
+                            {
+                                handleUpdateList();
+                            }
                             stop = true;
                             break;
                         }

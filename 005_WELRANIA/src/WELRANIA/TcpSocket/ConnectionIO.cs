@@ -78,7 +78,7 @@ namespace WELRANIA.TcpSocket
                     byte header = (byte)ReceiveBuffer.ReadByte();
 
                     // Standard data packet for .NET server
-                    if (header == PACKET_DATA_NORMAL && ReceiveBuffer.Length > 3)
+                    if (header == PACKET_DATA_NORMAL && ReceiveBuffer.Length >= 3)
                     {
                         // Get length first
                         ushort len = br.ReadUInt16();
