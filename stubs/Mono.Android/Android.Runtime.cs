@@ -42,6 +42,7 @@ namespace Android.Runtime
 		DoNotTransfer = 0,
 		TransferLocalRef = 1,
 		TransferGlobalRef = 2,
+		DoNotRegister = 16,
 	}
 
 	public partial class XAPeerMembers : JniPeerMembers

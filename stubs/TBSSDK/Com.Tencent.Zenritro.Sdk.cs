@@ -12,7 +12,7 @@ namespace Com.Tencent.Zenritro.Sdk
 	}
 
 	[Register ("com/tencent/zenritro/sdk/WebView", DoNotGenerateAcw = true)]
-	public partial class WebView : Android.Views.View
+	public partial class WebView : Android.Widget.FrameLayout
 	{
 		protected WebView (IntPtr javaReference, JniHandleOwnership transfer)
 			: base (javaReference, transfer)

@@ -9,18 +9,13 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Webkit;
-using Android.Text;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using System.Collections.Generic;
 using ZXing.Mobile;
-using Lorrodor.Src;
 using Com.Sina.Weibo.Sdk;
 using Com.Sina.Weibo.Sdk.Auth;
-using Com.Sina.Weibo.Sdk.Auth.Sso;
 using Com.Sina.Weibo.Sdk.Common;
-using Com.Sina.Weibo.Sdk.Share;
-using Com.Tencent.Connect.Avatar;
 using System.IO;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 

@@ -55,7 +55,7 @@ namespace LanlaLix
             if ((int)Build.VERSION.SdkInt >= 16)
                 _webView.Settings.AllowUniversalAccessFromFileURLs = true;
 
-            _handler = new WebEventHandler(_webView);
+            _handler = new WebEventHandler(_webView, null);
             _handler.IsMenu = true;
             // Html wins over Url: when both are set, Url only serves as the base for the string
             // load. With neither set, the built-in menu view loads.

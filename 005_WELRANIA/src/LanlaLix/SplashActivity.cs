@@ -55,7 +55,7 @@ namespace LanlaLix
             // Status bar pixels divided by 20 and by density give a rem value for pages. For
             // example, 72 px at density 3.0 gives 1.2rem, written with one decimal.
             float statusBarHeight = 
-                WindowUtility.GetStatusBarHeight(ApplicationContext) / 20 / metrics.Density;
+                WindowUtility.GetStatusBarHeight(ApplicationContext) / 20f / metrics.Density;
             WebEventHandlerBase.androidScreenHeight = metrics.HeightPixels;
             WebEventHandlerBase.androidScreenWidth = metrics.WidthPixels;
             WebEventHandlerBase.androidScreenDensity = metrics.Density;

@@ -12,10 +12,8 @@ using Android.Provider;
 using Android.Runtime;
 using Android.Media;
 using Android.Content.PM;
-using Android.Animation;
 using Android.Views;
 using AppX = AndroidX.Core.App;
-using AndroidX.Core.View;
 using static Android.Provider.MediaStore;
 using FileProvider = AndroidX.Core.Content.FileProvider;
 using JSONArray = Newtonsoft.Json.Linq.JArray;
@@ -219,7 +217,7 @@ namespace LanlaLix
             {
                 if (grantResults.Length > 0)
                 {
-                    WebFragment.Current.RunJavascript("updateGeoInfo()");
+                    WebFragment.Current.RunJavascript("updateGeoInfo()", null);
                 }
             }
         }

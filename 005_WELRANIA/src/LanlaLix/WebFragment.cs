@@ -11,7 +11,6 @@ using Android.Views.Animations;
 using Android.Webkit;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using Breeze.AndroidTablayout.Breeze;
 
 namespace LanlaLix
 {

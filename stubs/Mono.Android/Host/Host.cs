@@ -1,0 +1,156 @@
+// Stand-in for the Android host (the part of the platform that runs an app): starts the app's
+// Application and its MainLauncher activity, keeps the activity stack, runs the UI queue when the
+// caller pumps it, inflates layouts from the app's Resources/ folder, and lets a caller invoke what
+// a page's script would call on an object added with AddJavascriptInterface.
+// Settings (environment variables): ANDROID_DATA names the app's data folder (preferences, files,
+// cache); ANDROID_ASSETS the folder of the packaged assets (default: Assets/ beside the program).
+// What a user would see is written to standard output, one line each.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using System.Xml.Linq;
+using Android.Content;
+using Android.Runtime;
+using Android.Webkit;
+
+namespace Android.App
+{
+	public static class Host
+	{
+		static BlockingCollection<Action> queue = new BlockingCollection<Action> ();
+		static int uiThread;
+		static Type resourceClass;
+		internal static readonly List<Activity> Activities = new List<Activity> ();
+		internal static readonly List<(WebView view, string name, Java.Lang.Object value)> JavascriptInterfaces = new List<(WebView, string, Java.Lang.Object)> ();
+		internal static XElement Manifest;
+
+		public static string DataFolder { get; private set; }
+
+		public static string AssetsFolder { get; private set; }
+
+		internal static string ResourcesFolder => Path.Combine (AppContext.BaseDirectory, "Resources");
+
+		public static Activity Top => Activities.LastOrDefault ();
+
+		/// <summary>
+		/// Starts the app in the given assembly: its Application, then its MainLauncher activity.
+		/// The calling thread becomes the UI thread; call Pump to run the UI queue.
+		/// </summary>
+		public static void Start (Assembly app)
+		{
+			queue = new BlockingCollection<Action> ();
+			Activities.Clear ();
+			JavascriptInterfaces.Clear ();
+			uiThread = Environment.CurrentManagedThreadId;
+			DataFolder = Environment.GetEnvironmentVariable ("ANDROID_DATA") ?? Path.Combine (Path.GetTempPath (), "android-data");
+			AssetsFolder = Environment.GetEnvironmentVariable ("ANDROID_ASSETS") ?? Path.Combine (AppContext.BaseDirectory, "Assets");
+			Manifest = XElement.Load (Path.Combine (AppContext.BaseDirectory, "AndroidManifest.xml"));
+			resourceClass = app.GetTypes ().First (t => t.Name == "Resource" && t.GetNestedType ("Layout") != null);
+
+			var applicationType = app.GetTypes ().FirstOrDefault (t => t.GetCustomAttribute<ApplicationAttribute> () != null);
+			var application = applicationType == null ? new Application () :
+				(Application) Activator.CreateInstance (applicationType, JNIEnv.NewHandle (), JniHandleOwnership.TransferLocalRef);
+			Application.Context = application;
+			application.OnCreate ();
+			var launcher = app.GetTypes ().First (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true);
+			StartActivity (new Intent (application, launcher));
+		}
+
+		/// <summary>Runs the UI queue until the condition holds (true) or the time is up (false).</summary>
+		public static bool Pump (Func<bool> until, TimeSpan timeout)
+		{
+			var end = timeout == System.Threading.Timeout.InfiniteTimeSpan ? DateTime.MaxValue : DateTime.UtcNow + timeout;
+			while (!until ()) {
+				var left = end - DateTime.UtcNow;
+				if (left <= TimeSpan.Zero)
+					return false;
+				if (queue.TryTake (out var action, left < TimeSpan.FromMilliseconds (50) ? left : TimeSpan.FromMilliseconds (50)))
+					action ();
+			}
+			return true;
+		}
+
+		public static void Post (Action action) => queue.Add (action);
+
+		internal static void RunOnUiThread (Action action)
+		{
+			if (Environment.CurrentManagedThreadId == uiThread)
+				action ();
+			else
+				Post (action);
+		}
+
+		internal static void StartActivity (Intent intent)
+		{
+			if (intent.Component == null) {
+				Console.WriteLine ($"intent: {intent.Action} {intent.Data}");
+				return;
+			}
+			Post (() => {
+				var previous = Top;
+				previous?.Pause ();
+				var activity = (Activity) Activator.CreateInstance (intent.Component);
+				activity.Intent = intent;
+				Activities.Add (activity);
+				Console.WriteLine ($"activity started: {intent.Component.FullName}");
+				activity.Create ();
+				previous?.OnStop ();
+			});
+		}
+
+		internal static void Finish (Activity activity)
+		{
+			Post (() => {
+				var wasTop = activity == Top;
+				if (!Activities.Remove (activity))
+					return;
+				activity.Pause ();
+				activity.OnStop ();
+				activity.OnDestroy ();
+				Console.WriteLine ($"activity finished: {activity.GetType ().FullName}");
+				if (wasTop)
+					Top?.Resume ();
+			});
+		}
+
+		internal static string Folder (string name)
+		{
+			var path = Path.Combine (DataFolder, name);
+			Directory.CreateDirectory (path);
+			return path;
+		}
+
+		internal static string ResourceName (string kind, int id) =>
+			resourceClass.GetNestedType (kind).GetFields ().First (f => (int) f.GetValue (null) == id).Name;
+
+		internal static int ResourceId (string kind, string name) =>
+			(int) resourceClass.GetNestedType (kind).GetField (name).GetValue (null);
+
+		internal static Type FindType (string name)
+		{
+			var names = name.Contains ('.') ? new [] { name } : new [] { "Android.Widget." + name, "Android.Views." + name, "Android.Webkit." + name };
+			return AppDomain.CurrentDomain.GetAssemblies ().SelectMany (a => names.Select (n => a.GetType (n, false, true))).First (t => t != null);
+		}
+
+		public static bool HasJavascriptInterface (string name) => JavascriptInterfaces.Any (i => i.name == name);
+
+		/// <summary>
+		/// Calls a method exported (Export, JavascriptInterface) by the object added under the name,
+		/// on the front window's web view, with the arguments as a JSON array; returns its result.
+		/// </summary>
+		public static string CallJavascriptInterface (string name, string method, string arguments)
+		{
+			var found = JavascriptInterfaces.Where (i => i.name == name);
+			var target = found.LastOrDefault (i => i.view.Context == Top).value ?? found.Last ().value;
+			var info = target.GetType ().GetMethods ().First (m => m.GetCustomAttribute<JavascriptInterfaceAttribute> () != null &&
+				(m.GetCustomAttribute<Java.Interop.ExportAttribute> ()?.Name ?? m.Name) == method);
+			var values = JsonDocument.Parse (arguments).RootElement.EnumerateArray ().ToArray ();
+			var args = info.GetParameters ().Select ((p, i) => values [i].Deserialize (p.ParameterType)).ToArray ();
+			return info.Invoke (target, args)?.ToString ();
+		}
+	}
+}
