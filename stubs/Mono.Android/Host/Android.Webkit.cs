@@ -69,7 +69,7 @@ namespace Android.Webkit
 		public void EvaluateJavascript (string script, IValueCallback resultCallback)
 		{
 			Scripts.Add (script);
-			Console.WriteLine ($"script: {script}");
+			Console.WriteLine ($"script: {script.ReplaceLineEndings (" ")}");
 		}
 
 		void Load (string url, string html)
