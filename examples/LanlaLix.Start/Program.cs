@@ -1,6 +1,7 @@
 // Plays the Android host's part for the LanlaLix app: starts it through the stand-in host (its
 // Application, then its MainLauncher activity), pumps the UI queue, and takes each line of
-// standard input as a call a page's script makes on an object added with AddJavascriptInterface:
+// standard input, once the UI queue is idle, as a call a page's script makes on an object added
+// with AddJavascriptInterface:
 //   <interface> <method> <JSON array of arguments>
 // e.g.  breeze invoke ["showMessageBox","[\"Hello\",\"Home\"]"]
 // What the app shows is written to standard output, one line each.
@@ -16,6 +17,8 @@ new Thread (() => {
 	string line;
 	while ((line = Console.ReadLine ()) != null) {
 		var call = line.Split (' ', 3);
+		while (!Host.Idle)
+			Thread.Sleep (10);
 		try {
 			var result = Host.CallJavascriptInterface (call [0], call [1], call.Length > 2 ? call [2] : "[]");
 			if (result != null)

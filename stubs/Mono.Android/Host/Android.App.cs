@@ -87,13 +87,13 @@ namespace Android.App
 			Resume ();
 		}
 
-		internal void Resume ()
+		internal virtual void Resume ()
 		{
 			resumed = true;
 			OnResume ();
 		}
 
-		internal void Pause ()
+		internal virtual void Pause ()
 		{
 			if (resumed)
 				OnPause ();

@@ -1,8 +1,8 @@
 // Stand-in for the AndroidX libraries (AppCompat, Fragment, Core) the app calls, host side. A
 // FragmentTabHost shows its current tab's fragment in its container on the UI queue: the fragment
 // is created from the tab's class with the tab's arguments, attached to the activity and taken
-// through OnCreate, OnCreateView and OnResume; the tab it replaces is paused. All permissions the
-// manifest asks for are granted.
+// through OnCreate, OnCreateView and OnResume; the tab it replaces is paused. The shown fragments
+// are paused and resumed with their activity. All permissions the manifest asks for are granted.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -16,6 +16,8 @@ namespace AndroidX.Fragment.App
 {
 	public class Fragment : Java.Lang.Object
 	{
+		internal bool Shown;
+
 		public Bundle Arguments { get; set; }
 		public FragmentActivity Activity { get; private set; }
 		public Context Context => Activity;
@@ -23,6 +25,7 @@ namespace AndroidX.Fragment.App
 		internal void Attach (FragmentActivity activity)
 		{
 			Activity = activity;
+			activity.Fragments.Add (this);
 			OnAttach (activity);
 			OnCreate (null);
 		}
@@ -47,7 +50,21 @@ namespace AndroidX.Fragment.App
 
 	public class FragmentActivity : Activity
 	{
+		internal readonly List<Fragment> Fragments = new List<Fragment> ();
+
 		public FragmentManager SupportFragmentManager { get; } = new FragmentManager ();
+
+		internal override void Resume ()
+		{
+			base.Resume ();
+			Fragments.FindAll (f => f.Shown).ForEach (f => f.OnResume ());
+		}
+
+		internal override void Pause ()
+		{
+			Fragments.FindAll (f => f.Shown).ForEach (f => f.OnPause ());
+			base.Pause ();
+		}
 	}
 
 	public class FragmentTabHost : TabHost
@@ -81,13 +98,17 @@ namespace AndroidX.Fragment.App
 					fragment.Arguments = tab.Args;
 					fragment.Attach (activity);
 				}
-				shown?.OnPause ();
+				if (shown != null) {
+					shown.Shown = false;
+					shown.OnPause ();
+				}
 				container.RemoveAllViews ();
 				var view = fragment.OnCreateView (LayoutInflater.From (activity), container, null);
 				container.AddView (view);
 				fragment.OnViewStateRestored (null);
 				fragment.OnResume ();
 				shown = fragment;
+				fragment.Shown = true;
 			});
 		}
 	}

@@ -23,6 +23,7 @@ namespace Android.App
 	{
 		static BlockingCollection<Action> queue = new BlockingCollection<Action> ();
 		static int uiThread;
+		static int pending;
 		static Type resourceClass;
 		internal static readonly List<Activity> Activities = new List<Activity> ();
 		internal static readonly List<(WebView view, string name, Java.Lang.Object value)> JavascriptInterfaces = new List<(WebView, string, Java.Lang.Object)> ();
@@ -43,6 +44,7 @@ namespace Android.App
 		public static void Start (Assembly app)
 		{
 			queue = new BlockingCollection<Action> ();
+			pending = 0;
 			Activities.Clear ();
 			JavascriptInterfaces.Clear ();
 			uiThread = Environment.CurrentManagedThreadId;
@@ -68,13 +70,22 @@ namespace Android.App
 				var left = end - DateTime.UtcNow;
 				if (left <= TimeSpan.Zero)
 					return false;
-				if (queue.TryTake (out var action, left < TimeSpan.FromMilliseconds (50) ? left : TimeSpan.FromMilliseconds (50)))
+				if (queue.TryTake (out var action, left < TimeSpan.FromMilliseconds (50) ? left : TimeSpan.FromMilliseconds (50))) {
 					action ();
+					System.Threading.Interlocked.Decrement (ref pending);
+				}
 			}
 			return true;
 		}
 
-		public static void Post (Action action) => queue.Add (action);
+		public static void Post (Action action)
+		{
+			System.Threading.Interlocked.Increment (ref pending);
+			queue.Add (action);
+		}
+
+		/// <summary>True when nothing is waiting in the UI queue or running from it.</summary>
+		public static bool Idle => pending == 0;
 
 		internal static void RunOnUiThread (Action action)
 		{
