@@ -62,6 +62,10 @@ namespace LanlaLix
         }
 
         static Dictionary<string, MethodInfo> _hybridMethods;
+        static readonly Dictionary<string, string> _mimeTypes = new Dictionary<string, string>
+        {
+            { ".html", "text/html" }, { ".js", "application/javascript" }, { ".css", "text/css" }, { ".json", "application/json" }, { ".png", "image/png" }
+        };
 
         public Stack<string> History { get; } = new Stack<string>();
         protected string _currentUrl;
@@ -170,7 +174,8 @@ namespace LanlaLix
                 PostToMainThread(() => method.Invoke(this, args));
                 return null;
             }
-            return method.Invoke(this, args)?.ToString();
+            var result = method.Invoke(this, args);
+            return result is bool flag ? (flag ? "true" : "false") : result?.ToString();
         }
 
         public void LoadStarted(object sender, string url)
@@ -214,8 +219,7 @@ namespace LanlaLix
             var path = new Uri(url).LocalPath;
             if (!File.Exists(path))
                 return null;
-            var mimeTypes = new Dictionary<string, string> { { ".html", "text/html" }, { ".js", "application/javascript" }, { ".css", "text/css" }, { ".json", "application/json" }, { ".png", "image/png" } };
-            mimeTypes.TryGetValue(Path.GetExtension(path).ToLowerInvariant(), out var mimeType);
+            _mimeTypes.TryGetValue(Path.GetExtension(path).ToLowerInvariant(), out var mimeType);
             return new HttpResponse { Data = File.OpenRead(path), MimeType = mimeType ?? "application/octet-stream" };
         }
 

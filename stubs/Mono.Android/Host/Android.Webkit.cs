@@ -83,7 +83,8 @@ namespace Android.Webkit
 					var response = client.ShouldInterceptRequest (this, request);
 					var path = url.StartsWith ("file://") ? new System.Uri (url).LocalPath : null;
 					if (response != null)
-						html = new StreamReader (response.Data).ReadToEnd ();
+						using (var reader = new StreamReader (response.Data))
+							html = reader.ReadToEnd ();
 					else if (path != null && File.Exists (path))
 						html = File.ReadAllText (path);
 					else if (path != null) {
