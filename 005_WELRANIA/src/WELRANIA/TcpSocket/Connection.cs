@@ -35,26 +35,30 @@ namespace WELRANIA.TcpSocket
                 throw new ArgumentOutOfRangeException();
             }
 
-            if (length > UInt16.MaxValue)
+            // Header and body go out in two sends; other threads' packets must not get in between.
+            lock (sendLock)
             {
-                SendLargeData(data, startIndex, length);
-            }
-            else
-            {
-                byte[] temp = headerBuffer;
-                if (temp == null)
+                if (length > UInt16.MaxValue)
                 {
-                    temp = new byte[3];
-                    headerBuffer = temp;
+                    SendLargeData(data, startIndex, length);
                 }
+                else
+                {
+                    byte[] temp = headerBuffer;
+                    if (temp == null)
+                    {
+                        temp = new byte[3];
+                        headerBuffer = temp;
+                    }
 
-                // Make header
-                temp[0] = ConnectionIO.PACKET_DATA_NORMAL;
-                temp[1] = (byte)(length & 0xff);
-                temp[2] = (byte)((length >> 8) & 0xff);
+                    // Make header
+                    temp[0] = ConnectionIO.PACKET_DATA_NORMAL;
+                    temp[1] = (byte)(length & 0xff);
+                    temp[2] = (byte)((length >> 8) & 0xff);
 
-                Data.Socket.Send(temp);
-                Data.Socket.Send(data, startIndex, length, SocketFlags.None);
+                    Data.Socket.Send(temp);
+                    Data.Socket.Send(data, startIndex, length, SocketFlags.None);
+                }
             }
         }
 
@@ -97,7 +101,10 @@ namespace WELRANIA.TcpSocket
                 throw new ArgumentOutOfRangeException();
             }
 
-            Data.Socket.Send(data, startIndex, length, SocketFlags.None);
+            lock (sendLock)
+            {
+                Data.Socket.Send(data, startIndex, length, SocketFlags.None);
+            }
         }
 
         #region Constructor

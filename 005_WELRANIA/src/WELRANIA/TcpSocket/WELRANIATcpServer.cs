@@ -95,11 +95,7 @@ namespace WELRANIA.TcpSocket
 
             try
             {
-                // Header and body go out in two sends; keep other threads' packets from getting in between
-                lock (conn)
-                {
-                    conn.Send(data, startIndex, length);
-                }
+                conn.Send(data, startIndex, length);
                 return true;
             }
             catch (Exception)
@@ -125,10 +121,7 @@ namespace WELRANIA.TcpSocket
 
             try
             {
-                lock (conn)
-                {
-                    conn.SendRaw(data, startIndex, length);
-                }
+                conn.SendRaw(data, startIndex, length);
                 return true;
             }
             catch (Exception)
