@@ -386,9 +386,9 @@ namespace WELRANIA.WeirdScript {
         public RuntimeVariableTable(ushort varCount) {
             this.variableCount = varCount;
             if (this.variableCount > 0) {
-                // The buffer is not zeroed, so every slot must be written before it is read or
-                // released.
+                // Zeroed, so every slot starts Undefined (what Load checks and Dispose releases).
                 this.pBuf = Marshal.AllocHGlobal(checked(this.variableCount * sizeof(HSVariable)));
+                new Span<byte>((void*)this.pBuf, this.variableCount * sizeof(HSVariable)).Clear();
             }
         }
         /// <summary>
