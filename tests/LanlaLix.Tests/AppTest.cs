@@ -89,8 +89,8 @@ namespace LanlaLix.Tests
             Environment.SetEnvironmentVariable("WEB_CORE_LOADED", webCore ? "true" : null);
             Host.Start(typeof(App).Assembly);
             var firstPage = "file://" + Path.Combine(_folder, "data", "files", "www", "index.html");
-            Assert.True(Host.Pump(() => Host.Top is TabActivity && WebEventHandler.Current?.CurrentUrl == firstPage && !WebEventHandler.Current.IsLoading,
-                TimeSpan.FromSeconds(10)));
+            Until(() => Host.Top is TabActivity && Shown.Any(l => l.StartsWith($"page loaded: {firstPage}")) && WebEventHandler.Current?.CurrentUrl == firstPage);
+            Settle();
         }
 
         /// <summary>

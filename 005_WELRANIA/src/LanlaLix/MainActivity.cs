@@ -305,7 +305,7 @@ namespace LanlaLix
                 }
                 else if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
-                    activity.Window.DecorView.SystemUiVisibility = activity.Window.DecorView.SystemUiVisibility ^ (StatusBarVisibility)SystemUiFlags.LightStatusBar;
+                    activity.Window.DecorView.SystemUiVisibility = activity.Window.DecorView.SystemUiVisibility & ~(StatusBarVisibility)SystemUiFlags.LightStatusBar;
                     result = 3;
                 }
             }

@@ -533,6 +533,8 @@ namespace LanlaLix
             _activity.Title = title;
             if (_activity is MainActivity)
                 ((MainActivity)_activity).SetTitle(title);
+            else if (_activity is X5MainActivity)
+                ((X5MainActivity)_activity).SetTitle(title);
         }
 
         public override void SetCookie(Cookie cookie)

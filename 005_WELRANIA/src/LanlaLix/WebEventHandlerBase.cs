@@ -307,7 +307,7 @@ namespace LanlaLix
         }
 
         public virtual void PostToMainThread(Action action) => action();
-        public virtual void RunJavascript(string javascript, JavascriptResultHandler callback = null) { }
+        [HybridView("runJavascript")] public virtual void RunJavascript(string javascript, JavascriptResultHandler callback = null) { }
         public virtual void SetCookie(Cookie cookie) { }
 
         [HybridMethod("model")] public virtual string Model() => null;

@@ -320,7 +320,7 @@ namespace LanlaLix
                 }
                 else if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
                 {
-                    activity.Window.DecorView.SystemUiVisibility = activity.Window.DecorView.SystemUiVisibility ^ (StatusBarVisibility)SystemUiFlags.LightStatusBar;
+                    activity.Window.DecorView.SystemUiVisibility = activity.Window.DecorView.SystemUiVisibility & ~(StatusBarVisibility)SystemUiFlags.LightStatusBar;
                     result = 3;
                 }
             }

@@ -135,7 +135,9 @@ namespace Android.App
 		{
 		}
 
-		public void InvalidateOptionsMenu () => OnPrepareOptionsMenu (new Menu ());
+		internal readonly Menu OptionsMenu = new Menu ();
+
+		public void InvalidateOptionsMenu () => OnPrepareOptionsMenu (OptionsMenu);
 
 		public void RequestPermissions (string [] permissions, int requestCode) =>
 			OnRequestPermissionsResult (requestCode, permissions, Array.ConvertAll (permissions, p => Permission.Granted));

@@ -228,8 +228,9 @@ namespace Android.Content.PM
 			return new PackageInfo { VersionName = (string) Host.Manifest.Attribute (android + "versionName"), VersionCode = code, LongVersionCode = code };
 		}
 
-		// No other app is installed here.
-		public IList<ResolveInfo> QueryIntentActivities (Intent intent, PackageInfoFlags flags) => new List<ResolveInfo> ();
+		// The one other app here is a browser: it views http and https links.
+		public IList<ResolveInfo> QueryIntentActivities (Intent intent, PackageInfoFlags flags) =>
+			intent.Action == Intent.ActionView && intent.Data?.ToString ().StartsWith ("http") == true ? new List<ResolveInfo> { new ResolveInfo () } : new List<ResolveInfo> ();
 	}
 }
 

@@ -195,8 +195,8 @@ namespace Android.Views
 		public ViewGroup DecorView { get; }
 		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams ();
 
-		public void AddFlags (WindowManagerFlags flags) { }
-		public void ClearFlags (WindowManagerFlags flags) { }
+		public void AddFlags (WindowManagerFlags flags) => Attributes.Flags |= flags;
+		public void ClearFlags (WindowManagerFlags flags) => Attributes.Flags &= ~flags;
 		public void SetFlags (WindowManagerFlags flags, WindowManagerFlags mask) { }
 		public void SetStatusBarColor (Android.Graphics.Color color) { }
 		public void SetNavigationBarColor (Android.Graphics.Color color) { }
@@ -264,20 +264,31 @@ namespace Android.Views
 		bool OnMenuItemClick (IMenuItem item);
 	}
 
-	// The options menu of an activity: each button added is written out.
-	class Menu : Java.Lang.Object, IMenu, IMenuItem
+	// The options menu of an activity: each button added is written out; a click on one calls its
+	// listener.
+	class Menu : Java.Lang.Object, IMenu
 	{
-		public void Clear () { }
+		internal readonly List<MenuItem> Items = new List<MenuItem> ();
+
+		public void Clear () => Items.Clear ();
 
 		public IMenuItem Add (string title)
 		{
 			Console.WriteLine ($"button: {title}");
-			return this;
+			var item = new MenuItem { Title = title };
+			Items.Add (item);
+			return item;
 		}
+	}
+
+	class MenuItem : Java.Lang.Object, IMenuItem
+	{
+		internal string Title;
+		internal IMenuItemOnMenuItemClickListener Listener;
 
 		public IMenuItem SetIcon (Android.Graphics.Drawables.Drawable icon) => this;
 		public void SetShowAsAction (ShowAsAction actionEnum) { }
-		public IMenuItem SetOnMenuItemClickListener (IMenuItemOnMenuItemClickListener menuItemClickListener) => this;
+		public IMenuItem SetOnMenuItemClickListener (IMenuItemOnMenuItemClickListener menuItemClickListener) { Listener = menuItemClickListener; return this; }
 	}
 
 	public class LayoutInflater : Java.Lang.Object

@@ -95,6 +95,19 @@ namespace Android.App
 				Post (action);
 		}
 
+		/// <summary>The user presses the back key.</summary>
+		public static void PressBack () => Post (() => Top.OnBackPressed ());
+
+		/// <summary>
+		/// The user clicks the front window's menu button with the title; false when there is none or
+		/// its listener does not handle the click.
+		/// </summary>
+		public static bool ClickMenuItem (string title)
+		{
+			var item = Top.OptionsMenu.Items.FirstOrDefault (i => i.Title == title);
+			return item?.Listener?.OnMenuItemClick (item) ?? false;
+		}
+
 		internal static void StartActivity (Intent intent)
 		{
 			if (intent.Component == null) {
