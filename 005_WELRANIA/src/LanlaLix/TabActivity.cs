@@ -217,7 +217,10 @@ namespace LanlaLix
             {
                 if (grantResults.Length > 0)
                 {
-                    WebFragment.Current.RunJavascript("updateGeoInfo()", null);
+                    if (WebEventHandlerBase.UseX5Core)
+                        X5WebFragment.Current.RunJavascript("updateGeoInfo()", null);
+                    else
+                        WebFragment.Current.RunJavascript("updateGeoInfo()", null);
                 }
             }
         }

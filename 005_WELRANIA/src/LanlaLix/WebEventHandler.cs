@@ -566,7 +566,7 @@ namespace LanlaLix
         }
 
         /// <summary>
-        /// A WebFragment has no activity of its own, so the tab activity is used for the permission
+        /// A tab's fragment has no activity of its own, so the tab activity is used for the permission
         /// and system service. Returns an empty string when permission is missing (and then
         /// requests it), when no activity is found, or when there is no last known location.
         /// </summary>
@@ -575,7 +575,7 @@ namespace LanlaLix
             Activity activity = null;
             // Request code 666 is reused by the activity's permission callback; do not change it
             // on one side only.
-            if (_activity is WebFragment)
+            if (_activity is WebFragment || _activity is X5WebFragment)
                 activity = TabActivity.Current;
             else if (_activity is Activity)
                 activity = (Activity)_activity;

@@ -308,7 +308,7 @@ namespace LanlaLix
 
         public virtual void PostToMainThread(Action action) => action();
         public virtual void RunJavascript(string javascript, JavascriptResultHandler callback = null) { }
-        public virtual void SetCookie(Cookie cookie) { }
+        [HybridMethod("setCookie")] public virtual void SetCookie(Cookie cookie) { }
 
         [HybridMethod("model")] public virtual string Model() => null;
         [HybridMethod("version")] public virtual string Version() => null;

@@ -1,8 +1,11 @@
 // Stand-in for android.app of the Android platform (Mono.Android), host side: activities are
 // created by the host from an Intent and taken through their lifecycle; dialogs and downloads
-// are written to standard output.
+// are written to standard output. A permission asked for is granted (the user says yes). A download
+// is fetched into the data folder's external public dirs, then DOWNLOAD_COMPLETE is broadcast.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -108,7 +111,7 @@ namespace Android.App
 		protected internal virtual void OnDestroy () { }
 		protected virtual void OnSaveInstanceState (Bundle outState) { }
 		protected virtual void OnRestoreInstanceState (Bundle savedInstanceState) { }
-		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) { }
+		protected internal virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) { }
 		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, [GeneratedEnum] Permission [] grantResults) { }
 		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig) { }
 		public virtual bool OnPrepareOptionsMenu (IMenu menu) => true;
@@ -129,7 +132,11 @@ namespace Android.App
 
 		public void RunOnUiThread (Action action) => Host.RunOnUiThread (action);
 
-		public void StartActivityForResult (Intent intent, int requestCode) => StartActivity (intent);
+		public void StartActivityForResult (Intent intent, int requestCode)
+		{
+			Host.ResultRequest = (this, requestCode);
+			StartActivity (intent);
+		}
 
 		public void OverridePendingTransition (int enterAnim, int exitAnim)
 		{
@@ -137,8 +144,13 @@ namespace Android.App
 
 		public void InvalidateOptionsMenu () => OnPrepareOptionsMenu (new Menu ());
 
-		public void RequestPermissions (string [] permissions, int requestCode) =>
+		public void RequestPermissions (string [] permissions, int requestCode) => Host.Post (() => {
+			foreach (var permission in permissions) {
+				Host.GrantedPermissions.Add (permission);
+				Console.WriteLine ($"permission granted: {permission}");
+			}
 			OnRequestPermissionsResult (requestCode, permissions, Array.ConvertAll (permissions, p => Permission.Granted));
+		});
 	}
 
 	public class ActivityManager : Java.Lang.Object
@@ -157,6 +169,7 @@ namespace Android.App
 	{
 		public void Dismiss ()
 		{
+			Host.Dialogs.Remove (this as AlertDialog);
 		}
 	}
 
@@ -167,8 +180,22 @@ namespace Android.App
 	public class AlertDialog : Dialog
 	{
 		string title, message;
+		readonly Dictionary<string, EventHandler<DialogClickEventArgs>> buttons = new Dictionary<string, EventHandler<DialogClickEventArgs>> ();
 
-		public void Show () => Console.WriteLine ($"dialog: {title}: {message}");
+		public void Show ()
+		{
+			Host.Dialogs.Add (this);
+			Console.WriteLine ($"dialog: {title}: {message}");
+		}
+
+		internal bool HasButton (string text) => buttons.ContainsKey (text);
+
+		// A click on a button runs its handler and closes the dialog.
+		internal void Click (string text)
+		{
+			buttons [text]?.Invoke (this, new DialogClickEventArgs ());
+			Dismiss ();
+		}
 
 		public class Builder : Java.Lang.Object
 		{
@@ -180,29 +207,48 @@ namespace Android.App
 
 			public Builder SetTitle (string title) { dialog.title = title; return this; }
 			public Builder SetMessage (string message) { dialog.message = message; return this; }
-			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
-			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) => this;
+			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) { dialog.buttons [text] = handler; return this; }
+			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler) { dialog.buttons [text] = handler; return this; }
 			public AlertDialog Create () => dialog;
 		}
 	}
 
 	public class DownloadManager : Java.Lang.Object
 	{
+		public const string ActionDownloadComplete = "android.intent.action.DOWNLOAD_COMPLETE";
+
+		// The download runs on the UI queue: it is fetched into the data folder's external public
+		// dir, then the receivers of DOWNLOAD_COMPLETE are told, whether it succeeded or not.
 		public long Enqueue (Request request)
 		{
 			Console.WriteLine ($"download: {request.Uri}");
+			Host.Post (() => {
+				var path = Path.Combine (Host.DataFolder, request.DirType, request.SubPath);
+				try {
+					using (var client = new HttpClient ()) {
+						var data = client.GetByteArrayAsync (request.Uri.ToString ()).GetAwaiter ().GetResult ();
+						Directory.CreateDirectory (Path.GetDirectoryName (path));
+						File.WriteAllBytes (path, data);
+					}
+					Console.WriteLine ($"downloaded: {request.Uri} to {path}");
+				} catch (HttpRequestException e) {
+					Console.WriteLine ($"download failed: {request.Uri}: {e.Message}");
+				}
+				Application.Context.SendBroadcast (new Intent (ActionDownloadComplete));
+			});
 			return 1;
 		}
 
 		public class Request : Java.Lang.Object
 		{
 			internal readonly Android.Net.Uri Uri;
+			internal string DirType, SubPath;
 
 			public Request (Android.Net.Uri uri) { Uri = uri; }
 
 			public Request SetTitle (string title) => this;
 			public Request SetDescription (string description) => this;
-			public Request SetDestinationInExternalPublicDir (string dirType, string subPath) => this;
+			public Request SetDestinationInExternalPublicDir (string dirType, string subPath) { DirType = dirType; SubPath = subPath; return this; }
 		}
 	}
 }

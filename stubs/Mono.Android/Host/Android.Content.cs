@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using Android.App;
 using Android.Runtime;
@@ -49,7 +50,21 @@ namespace Android.Content
 
 		public void StartActivity (Intent intent) => Host.StartActivity (intent);
 
-		public void SendBroadcast (Intent intent) => Console.WriteLine ($"broadcast: {intent.Action} {intent.Data}");
+		// Delivered to the receivers the manifest declares for the action (the class whose
+		// BroadcastReceiver attribute has the receiver's android:name).
+		public void SendBroadcast (Intent intent)
+		{
+			Console.WriteLine ($"broadcast: {intent.Action} {intent.Data}");
+			XNamespace android = "http://schemas.android.com/apk/res/android";
+			var names = Host.Manifest.Descendants ("receiver")
+				.Where (r => r.Descendants ("action").Any (a => (string) a.Attribute (android + "name") == intent.Action))
+				.Select (r => (string) r.Attribute (android + "name"));
+			foreach (var name in names) {
+				var type = Application.Context.GetType ().Assembly.GetTypes ()
+					.First (t => t.GetCustomAttribute<BroadcastReceiverAttribute> ()?.Name == name);
+				((BroadcastReceiver) Activator.CreateInstance (type)).OnReceive (this, intent);
+			}
+		}
 	}
 
 	public enum FileCreationMode

@@ -1,8 +1,10 @@
 // Stand-in for the smaller parts of the Android platform (Mono.Android) the app calls: android.os,
 // .graphics, .util, .net, .provider, .database, .locations, .media, android.Manifest and
-// android.R. The device is one plain phone on API level 29 with no location fix, no media store
-// and no other apps.
+// android.R. The device is one plain phone on API level 29 with no media store and no other apps.
+// The setting (environment variable) ANDROID_LOCATION="lat,long" turns its GPS provider on with
+// that last known fix; unset, no location provider is on and there is no fix.
 using System;
+using System.Globalization;
 using System.IO;
 using Android.Content;
 using Android.Runtime;
@@ -221,15 +223,21 @@ namespace Android.Locations
 		public double Longitude { get; set; }
 	}
 
-	// No location provider is on and there is no last known fix.
+	// Only the GPS provider, on when ANDROID_LOCATION gives its fix.
 	public class LocationManager : Java.Lang.Object
 	{
 		public const string GpsProvider = "gps";
 		public const string NetworkProvider = "network";
 
-		public bool IsProviderEnabled (string provider) => false;
+		public bool IsProviderEnabled (string provider) => GetLastKnownLocation (provider) != null;
 
-		public Location GetLastKnownLocation (string provider) => null;
+		public Location GetLastKnownLocation (string provider)
+		{
+			var fix = System.Environment.GetEnvironmentVariable ("ANDROID_LOCATION")?.Split (',');
+			if (provider != GpsProvider || fix == null)
+				return null;
+			return new Location { Latitude = double.Parse (fix [0], CultureInfo.InvariantCulture), Longitude = double.Parse (fix [1], CultureInfo.InvariantCulture) };
+		}
 	}
 }
 

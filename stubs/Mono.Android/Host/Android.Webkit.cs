@@ -3,7 +3,9 @@
 // (page started, the request offered to ShouldInterceptRequest, then page finished, or an error
 // when a local page is missing); the page's title is read from its <title>. Scripts run in the page
 // are recorded and written out; objects added with AddJavascriptInterface are registered with the
-// host, which can call their exported methods.
+// host, which can call their exported methods. The host can also have the page start a download
+// (the download listener is called) or open its file chooser (the chrome client is called with a
+// callback that writes out the files it is given).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +27,8 @@ namespace Android.Webkit
 	public class WebView : ViewGroup
 	{
 		WebViewClient client = new WebViewClient ();
+		WebChromeClient chromeClient = new WebChromeClient ();
+		IDownloadListener downloadListener;
 		readonly List<string> history = new List<string> ();
 
 		public WebView (Context context) : base (context) { }
@@ -37,8 +41,19 @@ namespace Android.Webkit
 		public static void SetWebContentsDebuggingEnabled (bool enabled) { }
 
 		public void SetWebViewClient (WebViewClient client) => this.client = client;
-		public void SetWebChromeClient (WebChromeClient client) { }
-		public void SetDownloadListener (IDownloadListener listener) { }
+		public void SetWebChromeClient (WebChromeClient client) => chromeClient = client;
+		public void SetDownloadListener (IDownloadListener listener) => downloadListener = listener;
+
+		internal void StartDownload (string url, string mimeType) =>
+			downloadListener?.OnDownloadStart (url, Settings.UserAgentString, "attachment", mimeType, -1);
+
+		internal void ShowFileChooser () =>
+			chromeClient.OnShowFileChooser (this, new FileChooserCallback (), new WebChromeClient.FileChooserParams ());
+
+		class FileChooserCallback : Java.Lang.Object, IValueCallback
+		{
+			public void OnReceiveValue (Java.Lang.Object value) => Console.WriteLine ($"files chosen: {value}");
+		}
 
 		public void AddJavascriptInterface (Java.Lang.Object obj, string name) => Host.JavascriptInterfaces.Add ((this, name, obj));
 

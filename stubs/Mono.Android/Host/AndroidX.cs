@@ -2,7 +2,8 @@
 // FragmentTabHost shows its current tab's fragment in its container on the UI queue: the fragment
 // is created from the tab's class with the tab's arguments, attached to the activity and taken
 // through OnCreate, OnCreateView and OnResume; the tab it replaces is paused. The shown fragments
-// are paused and resumed with their activity. All permissions the manifest asks for are granted.
+// are paused and resumed with their activity. A permission reads as denied until it was asked for
+// (the host grants what is asked).
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -142,7 +143,8 @@ namespace AndroidX.Core.Content
 {
 	public static class ContextCompat
 	{
-		public static Permission CheckSelfPermission (Context context, string permission) => Permission.Granted;
+		public static Permission CheckSelfPermission (Context context, string permission) =>
+			Android.App.Host.GrantedPermissions.Contains (permission) ? Permission.Granted : Permission.Denied;
 	}
 
 	public class FileProvider : Java.Lang.Object

@@ -2,6 +2,8 @@
 // Application and its MainLauncher activity, keeps the activity stack, runs the UI queue when the
 // caller pumps it, inflates layouts from the app's Resources/ folder, and lets a caller invoke what
 // a page's script would call on an object added with AddJavascriptInterface.
+// The caller can also act as the user: click a dialog's button, start a download or open the file
+// chooser in the front page, pick a file.
 // Settings (environment variables): ANDROID_DATA names the app's data folder (preferences, files,
 // cache); ANDROID_ASSETS the folder of the packaged assets (default: Assets/ beside the program).
 // What a user would see is written to standard output, one line each.
@@ -28,6 +30,9 @@ namespace Android.App
 		internal static readonly List<Activity> Activities = new List<Activity> ();
 		internal static readonly List<(WebView view, string name, Java.Lang.Object value)> JavascriptInterfaces = new List<(WebView, string, Java.Lang.Object)> ();
 		internal static XElement Manifest;
+		internal static readonly HashSet<string> GrantedPermissions = new HashSet<string> ();
+		internal static readonly List<AlertDialog> Dialogs = new List<AlertDialog> ();
+		internal static (Activity activity, int requestCode) ResultRequest;
 
 		public static string DataFolder { get; private set; }
 
@@ -47,6 +52,9 @@ namespace Android.App
 			pending = 0;
 			Activities.Clear ();
 			JavascriptInterfaces.Clear ();
+			GrantedPermissions.Clear ();
+			Dialogs.Clear ();
+			ResultRequest = default;
 			uiThread = Environment.CurrentManagedThreadId;
 			DataFolder = Environment.GetEnvironmentVariable ("ANDROID_DATA") ?? Path.Combine (Path.GetTempPath (), "android-data");
 			AssetsFolder = Environment.GetEnvironmentVariable ("ANDROID_ASSETS") ?? Path.Combine (AppContext.BaseDirectory, "Assets");
@@ -127,6 +135,21 @@ namespace Android.App
 					Top?.Resume ();
 			});
 		}
+
+		static WebView FrontWebView => JavascriptInterfaces.Last (i => i.view.Context == Top).view;
+
+		/// <summary>The user clicks the button with this text on the dialog shown last that has one.</summary>
+		public static void ClickDialogButton (string text) => Post (() => Dialogs.Last (d => d.HasButton (text)).Click (text));
+
+		/// <summary>The front window's page starts a download of the URL (a link to a file of that MIME type).</summary>
+		public static void StartDownload (string url, string mimeType) => Post (() => FrontWebView.StartDownload (url, mimeType));
+
+		/// <summary>The user taps a file input in the front window's page.</summary>
+		public static void ShowFileChooser () => Post (() => FrontWebView.ShowFileChooser ());
+
+		/// <summary>The user picks the file in what the last StartActivityForResult showed: OnActivityResult gets Ok and the file's Uri.</summary>
+		public static void PickFile (string path) => Post (() => ResultRequest.activity.OnActivityResult (ResultRequest.requestCode, Result.Ok,
+			new Intent ().SetData (Android.Net.Uri.Parse (new System.Uri (path).AbsoluteUri))));
 
 		internal static string Folder (string name)
 		{

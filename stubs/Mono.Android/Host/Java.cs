@@ -18,7 +18,7 @@ namespace Java.Lang
 		{
 			internal object value;
 
-			public override string ToString () => value.ToString ();
+			public override string ToString () => value is Object [] array ? string.Join (", ", (object []) array) : value.ToString ();
 		}
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for the web-view SDK's types the app calls. There is no web core of the SDK's own:
 // its WebView holds a platform web view as its one child and hands it the loads, scripts and
-// script interfaces; the platform view's client calls reach the SDK's WebViewClient. QbSdk's init
+// script interfaces; the platform view's client calls reach the SDK's WebViewClient, its download
+// listener and its WebChromeClient's file chooser those of the SDK's. QbSdk's init
 // reports through its callback whether the SDK's core loaded, from the setting (environment
 // variable) WEB_CORE_LOADED=true; otherwise the app runs on the plain web view.
 using System;
@@ -49,11 +50,13 @@ namespace Com.Tencent.Zenritro.Sdk
 			set => view.SetWebViewClient (new ClientAdapter (this, value));
 		}
 
-		public WebChromeClient WebChromeClient { get; set; }
+		public WebChromeClient WebChromeClient {
+			set => view.SetWebChromeClient (new ChromeClientAdapter (this, value));
+		}
 
 		public static void SetWebContentsDebuggingEnabled (bool enabled) { }
 
-		public void SetDownloadListener (IDownloadListener listener) { }
+		public void SetDownloadListener (IDownloadListener listener) => view.SetDownloadListener (new DownloadListenerAdapter (listener));
 		public void AddJavascriptInterface (Java.Lang.Object obj, string name) => view.AddJavascriptInterface (obj, name);
 		public void LoadUrl (string url) => view.LoadUrl (url);
 		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl) => view.LoadDataWithBaseURL (baseUrl, data, mimeType, encoding, historyUrl);
@@ -89,6 +92,40 @@ namespace Com.Tencent.Zenritro.Sdk
 
 			public override void OnReceivedError (Android.Webkit.WebView view, Android.Webkit.IWebResourceRequest request, Android.Webkit.WebResourceError error) =>
 				client.OnReceivedError (owner, new Request (request), new WebResourceError ());
+		}
+
+		class ChromeClientAdapter : Android.Webkit.WebChromeClient
+		{
+			readonly WebView owner;
+			readonly WebChromeClient client;
+
+			public ChromeClientAdapter (WebView owner, WebChromeClient client)
+			{
+				this.owner = owner;
+				this.client = client;
+			}
+
+			public override bool OnShowFileChooser (Android.Webkit.WebView webView, Android.Webkit.IValueCallback filePathCallback, FileChooserParams fileChooserParams) =>
+				client.OnShowFileChooser (owner, new ValueCallback (filePathCallback), new WebChromeClient.FileChooserParams ());
+		}
+
+		class ValueCallback : Java.Lang.Object, IValueCallback
+		{
+			readonly Android.Webkit.IValueCallback callback;
+
+			public ValueCallback (Android.Webkit.IValueCallback callback) { this.callback = callback; }
+
+			public void OnReceiveValue (Java.Lang.Object value) => callback.OnReceiveValue (value);
+		}
+
+		class DownloadListenerAdapter : Java.Lang.Object, Android.Webkit.IDownloadListener
+		{
+			readonly IDownloadListener listener;
+
+			public DownloadListenerAdapter (IDownloadListener listener) { this.listener = listener; }
+
+			public void OnDownloadStart (string url, string userAgent, string contentDisposition, string mimetype, long contentLength) =>
+				listener.OnDownloadStart (url, userAgent, contentDisposition, mimetype, contentLength);
 		}
 
 		class Request : Java.Lang.Object, IWebResourceRequest
