@@ -1,6 +1,7 @@
 // Stand-in for the smaller parts of the Android platform (Mono.Android) the app calls: android.os,
 // .graphics, .util, .net, .provider, .database, .locations, .media, android.Manifest and
-// android.R. The device is one plain phone on API level 29 with no media store and no other apps.
+// android.R. The device is one plain phone on API level 29 with no media store; its one other app is
+// a browser, which views http and https links.
 // The setting (environment variable) ANDROID_LOCATION="lat,long" turns its GPS provider on with
 // that last known fix; unset, no location provider is on and there is no fix.
 using System;

@@ -2,8 +2,8 @@
 // Application and its MainLauncher activity, keeps the activity stack, runs the UI queue when the
 // caller pumps it, inflates layouts from the app's Resources/ folder, and lets a caller invoke what
 // a page's script would call on an object added with AddJavascriptInterface.
-// The caller can also act as the user: click a dialog's button, start a download or open the file
-// chooser in the front page, pick a file.
+// The caller can also act as the user: press the back key, click a menu button or a dialog's
+// button, start a download or open the file chooser in the front page, pick a file.
 // Settings (environment variables): ANDROID_DATA names the app's data folder (preferences, files,
 // cache); ANDROID_ASSETS the folder of the packaged assets (default: Assets/ beside the program).
 // What a user would see is written to standard output, one line each.
