@@ -118,7 +118,7 @@ namespace Org.Webrtc
 	}
 
 	// The renderer view the live video is drawn on; with no video engine here it only stands in the
-	// view tree.
+	// view tree, and its release is written out.
 	[Register ("org/webrtc/SurfaceViewRenderer", DoNotGenerateAcw = true)]
 	public partial class SurfaceViewRenderer : Android.Views.View
 	{
@@ -129,6 +129,7 @@ namespace Org.Webrtc
 
 		public virtual void Release ()
 		{
+			System.Console.WriteLine ("video renderer released");
 		}
 	}
 }

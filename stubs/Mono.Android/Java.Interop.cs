@@ -1,6 +1,8 @@
 // Stand-in for the Java.Interop part of the Android platform (Mono.Android): there is no JVM behind it.
-// Member invocations do nothing and return default values; creating an instance hands out a new handle.
+// Member invocations do nothing and return default values, unless a stand-in SDK has given what the
+// Java side of that method does (JniPeerMembers.JavaMethods); creating an instance hands out a new handle.
 using System;
+using System.Collections.Generic;
 using Android.Runtime;
 
 namespace Java.Interop
@@ -39,6 +41,9 @@ namespace Java.Interop
 		public JniArgumentValue (int value) { this.value = value; }
 		public JniArgumentValue (bool value) { this.value = value ? 1 : 0; }
 		public JniArgumentValue (long value) { this.value = value; }
+
+		/// <summary>The handle an object or string argument was passed as.</summary>
+		public IntPtr Handle => (IntPtr) value;
 	}
 
 	public partial class JniType
@@ -56,6 +61,12 @@ namespace Java.Interop
 
 	public partial class JniPeerMembers
 	{
+		/// <summary>The Java side of a bound instance method, as a stand-in SDK plays it: returns the result's handle.</summary>
+		public unsafe delegate IntPtr JavaMethod (IJavaPeerable self, JniArgumentValue* parameters);
+
+		/// <summary>What stand-in SDKs do on the Java side, by "java/type/Name.method.(signature)".</summary>
+		public static readonly Dictionary<string, JavaMethod> JavaMethods = new Dictionary<string, JavaMethod> ();
+
 		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType)
 		{
 			JniPeerTypeName = jniPeerTypeName;
@@ -91,12 +102,16 @@ namespace Java.Interop
 
 			public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
 			{
+				InvokeJavaSide (encodedMember, self, parameters);
 			}
 
 			public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
 			{
-				return default;
+				return new JniObjectReference (InvokeJavaSide (encodedMember, self, parameters));
 			}
+
+			static unsafe IntPtr InvokeJavaSide (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) =>
+				JavaMethods.TryGetValue (self.JniPeerMembers.JniPeerTypeName + "." + encodedMember, out var method) ? method (self, parameters) : IntPtr.Zero;
 
 			public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
 			{

@@ -84,7 +84,7 @@ namespace Com.Sina.Weibo.Sdk.Openapi
 			public void RegisterApp (Context context, Auth.AuthInfo authInfo) { }
 
 			public void ShareMessage (Api.WeiboMultiMessage message, bool clientOnly) =>
-				Console.WriteLine ($"microblog share: {message.MediaObject?.ActionUrl}");
+				Console.WriteLine ($"microblog share: {message.TextObject?.Text} {message.MediaObject?.ActionUrl}");
 
 			public void Authorize (Auth.IWbAuthListener listener)
 			{

@@ -1,5 +1,5 @@
 // Stand-in for a messenger's sign-in and share SDK: there is no service here,
-// so every request is answered through the event handler with an error response.
+// so every request is written out and answered through the event handler with an error response.
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -10,6 +10,7 @@ namespace Com.Tencent.MM.Sdk.Modelbase
 	{
 		public string Transaction { get; set; }
 		internal virtual int Type => 0;
+		internal virtual string Shown => "request";
 	}
 
 	public class BaseResp : Java.Lang.Object
@@ -29,6 +30,7 @@ namespace Com.Tencent.MM.Sdk.Modelmsg
 			public string Scope { get; set; }
 			public string State { get; set; }
 			internal override int Type => 1;
+			internal override string Shown => $"sign-in ({Scope})";
 		}
 
 		public class Resp : Modelbase.BaseResp
@@ -48,6 +50,7 @@ namespace Com.Tencent.MM.Sdk.Modelmsg
 			public WXMediaMessage Message { get; set; }
 			public int Scene { get; set; }
 			internal override int Type => 2;
+			internal override string Shown => $"share to scene {Scene}: {Message.Title} {(Message.MediaObject as WXWebpageObject)?.WebpageUrl}";
 		}
 	}
 
@@ -62,7 +65,9 @@ namespace Com.Tencent.MM.Sdk.Modelmsg
 
 	public class WXMediaMessage : Java.Lang.Object
 	{
-		public WXMediaMessage (IMediaObject mediaObject) { }
+		public WXMediaMessage (IMediaObject mediaObject) { MediaObject = mediaObject; }
+
+		internal IMediaObject MediaObject { get; }
 
 		public string Title { get; set; }
 		public string Description { get; set; }
@@ -107,7 +112,7 @@ namespace Com.Tencent.MM.Sdk.Openapi
 
 			public bool SendReq (Modelbase.BaseReq req)
 			{
-				Console.WriteLine ("messenger request: no service here");
+				Console.WriteLine ($"messenger {req.Shown}: no service here");
 				handler?.OnResp (new Modelbase.BaseResp { ErrCode = -1, ErrStr = "no messenger service here", Type = req.Type });
 				return false;
 			}

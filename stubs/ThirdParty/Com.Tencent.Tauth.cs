@@ -1,5 +1,5 @@
 // Stand-in for a chat app's sign-in and share SDK: there is no service here, so sign-in and share
-// answer with the listener's error callback.
+// are written out and answer with the listener's error callback.
 using System;
 using Android.App;
 using Android.Content;
@@ -29,9 +29,11 @@ namespace Com.Tencent.Tauth
 
 		public void Login (Activity activity, string scope, IUiListener listener) => NoService ("sign-in", listener);
 
-		public void ShareToQQ (Activity activity, Bundle parameters, IUiListener listener) => NoService ("share", listener);
+		public void ShareToQQ (Activity activity, Bundle parameters, IUiListener listener) =>
+			NoService ($"share: {parameters.GetString ("title")} {parameters.GetString ("targetUrl")}", listener);
 
-		public void ShareToQzone (Activity activity, Bundle parameters, IUiListener listener) => NoService ("share", listener);
+		public void ShareToQzone (Activity activity, Bundle parameters, IUiListener listener) =>
+			NoService ($"space share: {parameters.GetString ("title")} {parameters.GetString ("targetUrl")}", listener);
 
 		static void NoService (string what, IUiListener listener)
 		{

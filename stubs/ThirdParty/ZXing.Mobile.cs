@@ -1,4 +1,5 @@
-// Stand-in for the barcode scanner library: there is no camera here, so a scan finds nothing.
+// Stand-in for the barcode scanner library: there is no camera here, so a scan reads the code that
+// the setting (environment variable) SCANNER_CODE gives; unset, the scan is cancelled (no result).
 using System;
 using System.Threading.Tasks;
 
@@ -18,8 +19,9 @@ namespace ZXing.Mobile
 
 		public Task<Result> Scan ()
 		{
-			Console.WriteLine ("scanner: no camera here");
-			return Task.FromResult<Result> (null);
+			var code = Environment.GetEnvironmentVariable ("SCANNER_CODE");
+			Console.WriteLine (code == null ? "scanner: cancelled" : $"scanner: read {code}");
+			return Task.FromResult (code == null ? null : new Result { Text = code });
 		}
 	}
 }

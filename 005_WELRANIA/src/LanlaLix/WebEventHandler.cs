@@ -96,8 +96,8 @@ namespace LanlaLix
 
         public IValueCallback FileChooserCallback { get; set; }
         IList<String> mSelectPath = new List<String>();
-        string _requestPullUrl = "https://webrtc.liveplay.myqcloud.com/webrtc/v1/pullstream";
-        string _requestStopUrl = "https://webrtc.liveplay.myqcloud.com//webrtc/v1/stopstream";
+        string _requestPullUrl = (System.Environment.GetEnvironmentVariable("LIVE_SIGNALING_HOST") ?? "https://webrtc.liveplay.myqcloud.com") + "/webrtc/v1/pullstream";
+        string _requestStopUrl = (System.Environment.GetEnvironmentVariable("LIVE_SIGNALING_HOST") ?? "https://webrtc.liveplay.myqcloud.com") + "//webrtc/v1/stopstream";
         string _serverSignature = "";
         public string _forbid = "1";
         private int _lastX = 0;
@@ -284,10 +284,7 @@ namespace LanlaLix
             {
                 Intent sendIntent = new Intent();
                 sendIntent.SetAction(Intent.ActionSend);
-                sendIntent.PutExtra(Intent.ExtraText, title);
-                sendIntent.SetType("text/plain");
-                // This second text extra replaces the title, so only the URL is sent as text.
-                sendIntent.PutExtra(Intent.ExtraText, url);
+                sendIntent.PutExtra(Intent.ExtraText, title + " " + url);
                 sendIntent.SetType("text/plain");
                 // The image is downloaded synchronously into cache/images and named after the MD5
                 // of its URL, so repeated shares of the same URL overwrite one file. The
@@ -625,6 +622,11 @@ namespace LanlaLix
                 Tencent.Login(activity, QQ_SCOPE, activity);
                 activity.IsTencentInitialized = true;
             }
+            else if (_activity is X5MainActivity x5Activity)
+            {
+                Tencent.Login(x5Activity, QQ_SCOPE, x5Activity);
+                x5Activity.IsTencentInitialized = true;
+            }
         }
 
         protected override void LoginWithWeChat()
@@ -640,10 +642,17 @@ namespace LanlaLix
             if (_activity is MainActivity)
             {
                 var activity = (MainActivity)_activity;
-                // Weibo login is only started from MainActivity; other windows ignore the request.
+                // Weibo login is only started from a main window (MainActivity, X5MainActivity);
+                // the tab pages ignore the request.
                 activity.CheckPermission(Android.Manifest.Permission.ReadPhoneState);
                 activity.IsWeiboInitialized = true;
                 Weibo.Authorize(activity);
+            }
+            else if (_activity is X5MainActivity x5Activity)
+            {
+                x5Activity.CheckPermission(Android.Manifest.Permission.ReadPhoneState);
+                x5Activity.IsWeiboInitialized = true;
+                Weibo.Authorize(x5Activity);
             }
         }
 
@@ -768,7 +777,7 @@ namespace LanlaLix
         {
             _imManager = V2TIMManager.Instance;
 
-            if (!(_imManager == null && _imManager.LoginStatus != 0) || _imManager.LoginStatus == V2TIMManager.V2timStatusLogout)
+            if (!(_imManager != null && _imManager.LoginStatus != 0) || _imManager.LoginStatus == V2TIMManager.V2timStatusLogout)
             {
                 V2TIMManager.Instance.Login(name, sign, new TIMActionCallback(()=> {
                     OnTIMLogin();

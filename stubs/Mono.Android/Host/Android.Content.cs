@@ -113,6 +113,9 @@ namespace Android.Content
 		public Intent PutExtra (string name, Java.Lang.Object value) { extras [name] = value; return this; }
 		public string GetStringExtra (string name) => extras.TryGetValue (name, out var value) ? value as string : null;
 		public int GetIntExtra (string name, int defaultValue) => extras.TryGetValue (name, out var value) ? (int) value : defaultValue;
+
+		// The extras as a started intent shows them: " name=value" each.
+		internal string ShownExtras => string.Concat (extras.Select (e => $" {e.Key}={e.Value}"));
 	}
 
 	public interface ISharedPreferences : IJavaObject

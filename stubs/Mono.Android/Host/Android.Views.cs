@@ -41,7 +41,7 @@ namespace Android.Views
 		public void SetBackgroundColor (Android.Graphics.Color color) { }
 		public void SetY (float y) { }
 		public void RequestLayout () { }
-		public void BringToFront () { }
+		public void BringToFront () => Parent?.BringChildToFront (this);
 		public bool RequestFocus (FocusSearchDirection direction) => true;
 		public void GetWindowVisibleDisplayFrame (Android.Graphics.Rect outRect) { }
 		public void AddOnLayoutChangeListener (IOnLayoutChangeListener listener) { }
@@ -80,6 +80,13 @@ namespace Android.Views
 		{
 			if (children.Remove (view))
 				view.Parent = null;
+		}
+
+		// Drawn last, over its siblings.
+		internal void BringChildToFront (View child)
+		{
+			if (children.Remove (child))
+				children.Add (child);
 		}
 
 		public void RemoveAllViews ()

@@ -98,7 +98,7 @@ namespace Android.App
 		internal static void StartActivity (Intent intent)
 		{
 			if (intent.Component == null) {
-				Console.WriteLine ($"intent: {intent.Action} {intent.Data}");
+				Console.WriteLine ($"intent: {intent.Action} {intent.Data}{intent.ShownExtras}");
 				return;
 			}
 			Post (() => {

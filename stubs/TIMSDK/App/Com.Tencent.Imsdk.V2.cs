@@ -1,6 +1,8 @@
 // Stand-in for the instant-messaging SDK's V2 types the app calls. There is no IM server: sign-in
 // succeeds at once, sent messages are kept in memory, handed to the registered message listeners
-// and returned by the history calls; joined groups are remembered.
+// and returned by the history calls; the first message of a conversation makes it new to the
+// conversation listener, later ones change it; joined groups are remembered. Calls that need a
+// sign-in answer with their error callback before it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -121,31 +123,50 @@ namespace Com.Tencent.Imsdk.V2
 
 	public class V2TIMUserFullInfo : Java.Lang.Object
 	{
+		internal string Nickname, FaceUrl;
+
 		public string SelfSignature { get; set; }
 
-		public void SetNickname (string nickname) { }
-		public void SetFaceUrl (string faceUrl) { }
+		public void SetNickname (string nickname) => Nickname = nickname;
+		public void SetFaceUrl (string faceUrl) => FaceUrl = faceUrl;
 	}
 
 	public class V2TIMOfflinePushConfig : Java.Lang.Object
 	{
-		public V2TIMOfflinePushConfig (long businessID, string token) { }
+		internal readonly long BusinessID;
+		internal readonly string Token;
+
+		public V2TIMOfflinePushConfig (long businessID, string token)
+		{
+			BusinessID = businessID;
+			Token = token;
+		}
 	}
 
 	public class V2TIMOfflinePushManager : Java.Lang.Object
 	{
-		public void SetOfflinePushConfig (V2TIMOfflinePushConfig config, IV2TIMCallback callback) => callback?.OnSuccess ();
+		public void SetOfflinePushConfig (V2TIMOfflinePushConfig config, IV2TIMCallback callback)
+		{
+			Console.WriteLine ($"IM offline push: business {config.BusinessID}, token {config.Token}");
+			callback?.OnSuccess ();
+		}
 	}
 
 	public class V2TIMConversationManager : Java.Lang.Object
 	{
-		public void SetConversationListener (V2TIMConversationListener listener) { }
+		internal V2TIMConversationListener Listener;
+
+		public void SetConversationListener (V2TIMConversationListener listener) => Listener = listener;
 	}
 
 	public class V2TIMGroupManager : Java.Lang.Object
 	{
 		public void GetJoinedGroupList (IV2TIMValueCallback callback)
 		{
+			if (V2TIMManager.Instance.LoginStatus != V2TIMManager.V2timStatusLogined) {
+				callback.OnError (V2TIMManager.NotLoggedIn, "not signed in");
+				return;
+			}
 			var list = new Java.Util.ArrayList ();
 			foreach (var groupID in V2TIMManager.JoinedGroups)
 				list.Add (new V2TIMGroupInfo { GroupID = groupID });
@@ -181,6 +202,8 @@ namespace Com.Tencent.Imsdk.V2
 
 		internal static readonly List<V2TIMMessage> Messages = new List<V2TIMMessage> ();
 		internal static readonly List<string> JoinedGroups = new List<string> ();
+		internal static readonly List<V2TIMConversation> Conversations = new List<V2TIMConversation> ();
+		internal const int NotLoggedIn = 1;
 		string user;
 
 		public static V2TIMManager Instance { get; } = new V2TIMManager ();
@@ -205,17 +228,37 @@ namespace Com.Tencent.Imsdk.V2
 
 		public void Logout (IV2TIMCallback callback)
 		{
+			if (SignedOut (callback))
+				return;
 			LoginStatus = V2timStatusLogout;
+			Console.WriteLine ($"IM sign-out: {user}");
 			callback.OnSuccess ();
 		}
 
 		public void JoinGroup (string groupID, string message, IV2TIMCallback callback)
 		{
+			if (SignedOut (callback))
+				return;
 			JoinedGroups.Add (groupID);
+			Console.WriteLine ($"IM group joined: {groupID}");
 			callback.OnSuccess ();
 		}
 
-		public void SetSelfInfo (V2TIMUserFullInfo info, IV2TIMCallback callback) => callback.OnSuccess ();
+		public void SetSelfInfo (V2TIMUserFullInfo info, IV2TIMCallback callback)
+		{
+			if (SignedOut (callback))
+				return;
+			Console.WriteLine ($"IM profile: {info.Nickname}, {info.FaceUrl}, {info.SelfSignature}");
+			callback.OnSuccess ();
+		}
+
+		bool SignedOut (IV2TIMCallback callback)
+		{
+			if (LoginStatus == V2timStatusLogined)
+				return false;
+			callback.OnError (NotLoggedIn, "not signed in");
+			return true;
+		}
 
 		public string SendC2CTextMessage (string text, string userID, IV2TIMValueCallback callback) =>
 			Send (new V2TIMMessage { UserID = userID, TextElem = new V2TIMTextElem { Text = text } }, callback);
@@ -231,6 +274,10 @@ namespace Com.Tencent.Imsdk.V2
 
 		string Send (V2TIMMessage message, IV2TIMValueCallback callback)
 		{
+			if (LoginStatus != V2timStatusLogined) {
+				callback.OnError (NotLoggedIn, "not signed in");
+				return null;
+			}
 			message.MsgID = Guid.NewGuid ().ToString ();
 			message.Sender = user;
 			message.IsSelf = true;
@@ -239,6 +286,15 @@ namespace Com.Tencent.Imsdk.V2
 			Console.WriteLine ($"IM message to {message.GroupID ?? message.UserID}: {message.TextElem?.Text ?? Encoding.UTF8.GetString (message.CustomElem.Data)}");
 			foreach (var listener in MessageManager.Listeners)
 				listener.OnRecvNewMessage (message);
+			var id = message.GroupID != null ? "group_" + message.GroupID : "c2c_" + message.UserID;
+			var conversation = Conversations.FirstOrDefault (c => c.ConversationID == id);
+			var changed = new List<V2TIMConversation> { conversation ?? new V2TIMConversation {
+				ConversationID = id, GroupID = message.GroupID, UserID = message.UserID, ShowName = message.GroupID ?? message.UserID, Type = message.GroupID != null ? 2 : 1 } };
+			if (conversation == null) {
+				Conversations.Add (changed [0]);
+				ConversationManager.Listener?.OnNewConversation (changed);
+			} else
+				ConversationManager.Listener?.OnConversationChanged (changed);
 			callback.OnSuccess (message);
 			return message.MsgID;
 		}
