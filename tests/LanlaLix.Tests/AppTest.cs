@@ -4,8 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Newtonsoft.Json;
@@ -72,8 +74,14 @@ namespace LanlaLix.Tests
             }
         }
 
+        SplashActivity _splash;
+
         public virtual void Dispose()
         {
+            // The app's process ends with the test: its launch fallback timer must not fire into the
+            // next test's start.
+            if (_splash != null)
+                ((Timer)typeof(SplashActivity).GetField("_launchTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_splash)).Dispose();
             Console.SetOut(_console);
             _server.Close();
             Environment.SetEnvironmentVariable("WEB_CORE_LOADED", null);
@@ -89,7 +97,8 @@ namespace LanlaLix.Tests
             Environment.SetEnvironmentVariable("WEB_CORE_LOADED", webCore ? "true" : null);
             Host.Start(typeof(App).Assembly);
             var firstPage = "file://" + Path.Combine(_folder, "data", "files", "www", "index.html");
-            Until(() => Host.Top is TabActivity && Shown.Any(l => l.StartsWith($"page loaded: {firstPage}")) && WebEventHandler.Current?.CurrentUrl == firstPage);
+            Until(() => (_splash = Host.Top as SplashActivity ?? _splash) != null && Host.Top is TabActivity
+                && Shown.Any(l => l.StartsWith($"page loaded: {firstPage}")) && WebEventHandler.Current?.CurrentUrl == firstPage);
             Settle();
         }
 

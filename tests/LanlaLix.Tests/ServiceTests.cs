@@ -287,10 +287,10 @@ namespace LanlaLix.Tests
         [Fact]
         public void An_update_that_ends_after_the_tabs_opened_refreshes_the_page()
         {
-            // The update list is held back until the fallback timer has opened the tabs.
-            var listed = new ManualResetEventSlim();
-            var list = Routes["/remote.xml"];
-            Routes["/remote.xml"] = r => { listed.Wait(TimeSpan.FromSeconds(20)); return list(r); };
+            // The updated file is held back until the fallback timer has opened the tabs.
+            var released = new ManualResetEventSlim();
+            var file = Routes["/style.css"];
+            Routes["/style.css"] = r => { released.Wait(TimeSpan.FromSeconds(20)); return file(r); };
             try
             {
                 Launch(false);
@@ -299,13 +299,13 @@ namespace LanlaLix.Tests
                 Assert.Single(Shown, l => l.StartsWith(page));
                 Assert.NotEqual(NewStyle, File.ReadAllText(Path.Combine(WebEventHandlerBase.CachePath, "style.css")));
 
-                listed.Set();
+                released.Set();
                 Until(() => Shown.Count(l => l.StartsWith(page)) == 2);
                 Assert.StartsWith(NewStyle, File.ReadAllText(Path.Combine(WebEventHandlerBase.CachePath, "style.css")));
             }
             finally
             {
-                listed.Set();
+                released.Set();
             }
         }
     }

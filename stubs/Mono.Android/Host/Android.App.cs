@@ -59,6 +59,7 @@ namespace Android.App
 	public class Activity : Context
 	{
 		bool resumed;
+		readonly int run = Host.Run;
 		string title;
 
 		public Activity ()
@@ -130,7 +131,12 @@ namespace Android.App
 
 		public T FindViewById<T> (int id) where T : View => (T) FindViewById (id);
 
-		public void RunOnUiThread (Action action) => Host.RunOnUiThread (action);
+		// What an activity of an earlier start (a process that is gone) posts is dropped.
+		public void RunOnUiThread (Action action)
+		{
+			if (run == Host.Run)
+				Host.RunOnUiThread (action);
+		}
 
 		public void StartActivityForResult (Intent intent, int requestCode)
 		{

@@ -49,6 +49,7 @@ namespace Android.App
 		public static void Start (Assembly app)
 		{
 			queue = new BlockingCollection<Action> ();
+			Run++;
 			pending = 0;
 			Activities.Clear ();
 			JavascriptInterfaces.Clear ();
@@ -94,6 +95,9 @@ namespace Android.App
 
 		/// <summary>True when nothing is waiting in the UI queue or running from it.</summary>
 		public static bool Idle => pending == 0;
+
+		/// <summary>Counts the starts: an activity of an earlier start is of a process that is gone.</summary>
+		internal static int Run;
 
 		internal static void RunOnUiThread (Action action)
 		{
