@@ -163,10 +163,8 @@ namespace Com.Tencent.Imsdk.V2
 	{
 		public void GetJoinedGroupList (IV2TIMValueCallback callback)
 		{
-			if (V2TIMManager.Instance.LoginStatus != V2TIMManager.V2timStatusLogined) {
-				callback.OnError (V2TIMManager.NotLoggedIn, "not signed in");
+			if (V2TIMManager.Instance.SignedOut (callback.OnError))
 				return;
-			}
 			var list = new Java.Util.ArrayList ();
 			foreach (var groupID in V2TIMManager.JoinedGroups)
 				list.Add (new V2TIMGroupInfo { GroupID = groupID });
@@ -203,7 +201,7 @@ namespace Com.Tencent.Imsdk.V2
 		internal static readonly List<V2TIMMessage> Messages = new List<V2TIMMessage> ();
 		internal static readonly List<string> JoinedGroups = new List<string> ();
 		internal static readonly List<V2TIMConversation> Conversations = new List<V2TIMConversation> ();
-		internal const int NotLoggedIn = 1;
+		const int NotLoggedIn = 1;
 		string user;
 
 		public static V2TIMManager Instance { get; } = new V2TIMManager ();
@@ -228,7 +226,7 @@ namespace Com.Tencent.Imsdk.V2
 
 		public void Logout (IV2TIMCallback callback)
 		{
-			if (SignedOut (callback))
+			if (SignedOut (callback.OnError))
 				return;
 			LoginStatus = V2timStatusLogout;
 			Console.WriteLine ($"IM sign-out: {user}");
@@ -237,7 +235,7 @@ namespace Com.Tencent.Imsdk.V2
 
 		public void JoinGroup (string groupID, string message, IV2TIMCallback callback)
 		{
-			if (SignedOut (callback))
+			if (SignedOut (callback.OnError))
 				return;
 			JoinedGroups.Add (groupID);
 			Console.WriteLine ($"IM group joined: {groupID}");
@@ -246,17 +244,18 @@ namespace Com.Tencent.Imsdk.V2
 
 		public void SetSelfInfo (V2TIMUserFullInfo info, IV2TIMCallback callback)
 		{
-			if (SignedOut (callback))
+			if (SignedOut (callback.OnError))
 				return;
 			Console.WriteLine ($"IM profile: {info.Nickname}, {info.FaceUrl}, {info.SelfSignature}");
 			callback.OnSuccess ();
 		}
 
-		bool SignedOut (IV2TIMCallback callback)
+		// Before sign-in the call answers through its error callback.
+		internal bool SignedOut (Action<int, string> onError)
 		{
 			if (LoginStatus == V2timStatusLogined)
 				return false;
-			callback.OnError (NotLoggedIn, "not signed in");
+			onError (NotLoggedIn, "not signed in");
 			return true;
 		}
 
@@ -274,10 +273,8 @@ namespace Com.Tencent.Imsdk.V2
 
 		string Send (V2TIMMessage message, IV2TIMValueCallback callback)
 		{
-			if (LoginStatus != V2timStatusLogined) {
-				callback.OnError (NotLoggedIn, "not signed in");
+			if (SignedOut (callback.OnError))
 				return null;
-			}
 			message.MsgID = Guid.NewGuid ().ToString ();
 			message.Sender = user;
 			message.IsSelf = true;
