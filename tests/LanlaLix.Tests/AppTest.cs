@@ -102,6 +102,25 @@ namespace LanlaLix.Tests
             Settle();
         }
 
+        /// <summary>A page of the local web bundle.</summary>
+        protected static string Page(string name) => WebEventHandlerBase.Scheme + name;
+
+        /// <summary>The window a page opens: MainActivity, or X5MainActivity with the web core.</summary>
+        protected static Type WindowType(bool webCore) => webCore ? typeof(X5MainActivity) : typeof(MainActivity);
+
+        /// <summary>
+        /// Launches the app, then the first tab's page opens the page in a new window (loadUrl, or
+        /// the call given) and the window's page loads.
+        /// </summary>
+        protected void OpenWindow(bool webCore, string page = "me.html", string call = "loadUrl")
+        {
+            Launch(webCore);
+            var url = Page(page);
+            Call(call, url);
+            Until(() => Host.Top.GetType() == WindowType(webCore) && WebEventHandler.Current.CurrentUrl == url && !WebEventHandler.Current.IsLoading);
+            Settle();
+        }
+
         /// <summary>
         /// A call the front page's script makes: breeze.invoke(name, JSON.stringify(args)); then
         /// the UI queue runs until it is idle. Returns the call's result.

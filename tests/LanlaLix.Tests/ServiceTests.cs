@@ -43,13 +43,6 @@ namespace LanlaLix.Tests
             return JArray.Parse(json.Replace("\\`", "`").Replace("\\${", "${"));
         }
 
-        /// <summary>Opens the Me page in a new window (MainActivity, X5MainActivity with the web core).</summary>
-        void OpenWindow()
-        {
-            Call("loadUrl", WebEventHandlerBase.Scheme + "me.html", true);
-            Assert.True(Host.Top is MainActivity || Host.Top is X5MainActivity);
-        }
-
         [Fact]
         public void Instant_messages_the_page_sends_come_back_to_it_as_new_messages_conversations_and_history()
         {
@@ -169,8 +162,7 @@ namespace LanlaLix.Tests
         {
             Routes["/cover.jpg"] = r => "jpeg";
             var image = _serverUrl + "cover.jpg";
-            Launch(false);
-            OpenWindow();
+            OpenWindow(false);
 
             Call("openShare", "Lesson", "http://example.test/lesson", image, target);
 
@@ -185,8 +177,7 @@ namespace LanlaLix.Tests
         [InlineData(true)]
         public void Sign_in_reaches_each_service_whose_error_the_page_is_told_and_logging_out_signs_out_of_IM(bool webCore)
         {
-            Launch(webCore);
-            OpenWindow();
+            OpenWindow(webCore);
 
             Call("login", "qq");
             Assert.Contains("chat-app sign-in: no service here", Shown);
@@ -211,8 +202,7 @@ namespace LanlaLix.Tests
         [InlineData("wechat", "code3", "script: onLoggedIn(\"code3\",\"wechat\")")]
         public void A_token_a_service_returns_is_passed_to_the_page_with_its_type(string service, string response, string shown)
         {
-            Launch(false);
-            OpenWindow();
+            OpenWindow(false);
 
             if (service == "qq")
                 ((Com.Tencent.Tauth.IUiListener)Host.Top).OnComplete(new Org.Json.JSONObject(response));
@@ -237,8 +227,7 @@ namespace LanlaLix.Tests
             };
             Routes["//webrtc/v1/stopstream"] = r => { stops.Enqueue(JObject.Parse(new StreamReader(r.InputStream).ReadToEnd())); return "{}"; };
             Environment.SetEnvironmentVariable("LIVE_SIGNALING_HOST", _serverUrl.TrimEnd('/'));
-            Launch(false);
-            OpenWindow();
+            OpenWindow(false);
             var webView = Host.Top.FindViewById(Breeze.Droid.Resource.Id.webView);
             var frame = (FrameLayout)webView.Parent;
 

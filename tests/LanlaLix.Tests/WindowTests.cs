@@ -17,30 +17,16 @@ namespace LanlaLix.Tests
     /// </summary>
     public class WindowTests : AppTest
     {
-        static string Page(string name) => WebEventHandlerBase.Scheme + name;
-
-        static Type WindowType(bool webCore) => webCore ? typeof(X5MainActivity) : typeof(MainActivity);
-
         static View Toolbar => Host.Top.FindViewById(Resource.Id.toolbar);
 
         static string ToolbarTitle => Host.Top.FindViewById<TextView>(Resource.Id.toolbar_title)?.Text ?? Host.Top.FindViewById<TextView>(Resource.Id.title).Text;
-
-        /// <summary>Launches the app, then the first tab's page opens the page in a new window.</summary>
-        void OpenWindow(bool webCore, string page, string call = "loadUrl", params object[] args)
-        {
-            Launch(webCore);
-            var url = Page(page);
-            Call(call, new object[] { url }.Concat(args).ToArray());
-            Until(() => Host.Top.GetType() == WindowType(webCore) && WebEventHandler.Current.CurrentUrl == url && !WebEventHandler.Current.IsLoading);
-            Settle();
-        }
 
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void LoadUrl_opens_a_window_with_the_url_and_a_toolbar_then_loads_in_place(bool webCore)
         {
-            OpenWindow(webCore, "me.html", "loadUrl", true);
+            OpenWindow(webCore);
 
             Assert.Equal(Page("me.html"), Host.Top.Intent.GetStringExtra("url"));
             Assert.Equal(ViewStates.Visible, Toolbar.Visibility);
@@ -102,7 +88,7 @@ namespace LanlaLix.Tests
         [InlineData(false, "false", "me.html?refresh=true")]
         public void GoBack_finishes_the_window_and_the_resumed_page_reloads_and_runs_the_script(bool webCore, string refresh, string page)
         {
-            OpenWindow(webCore, page, "loadUrl", true);
+            OpenWindow(webCore, page);
             var loads = Shown.Count(l => l.StartsWith($"page loaded: {Page("index.html")}"));
 
             Call("goBack", refresh, "welcomeBack()");
@@ -114,7 +100,7 @@ namespace LanlaLix.Tests
         [Fact]
         public void GoBack_without_refresh_leaves_the_resumed_page_as_it_is()
         {
-            OpenWindow(false, "me.html", "loadUrl", true);
+            OpenWindow(false);
             var loads = Shown.Length;
 
             Call("goBack", "false", "");
@@ -128,7 +114,7 @@ namespace LanlaLix.Tests
         [InlineData(true)]
         public void ForbidBack_keeps_the_window_on_the_back_key_until_allowed_again(bool webCore)
         {
-            OpenWindow(webCore, "me.html", "loadUrl", true);
+            OpenWindow(webCore);
             var window = Host.Top;
 
             Call("forbidBack", "0");
@@ -169,15 +155,6 @@ namespace LanlaLix.Tests
     public class WindowChromeTests : AppTest
     {
         static Window Window => Host.Top.Window;
-
-        void OpenWindow(bool webCore)
-        {
-            Launch(webCore);
-            Call("loadUrl", WebEventHandlerBase.Scheme + "me.html", true);
-            Until(() => Host.Top is MainActivity || Host.Top is X5MainActivity);
-            Until(() => !WebEventHandler.Current.IsLoading && WebEventHandler.Current.CurrentUrl != null);
-            Settle();
-        }
 
         [Theory]
         [InlineData(false)]
