@@ -26,7 +26,7 @@ namespace LanlaLix
     [Activity(Theme = "@style/AnimActivityTheme", Icon = "@drawable/icon",
         ScreenOrientation = ScreenOrientation.Portrait, ResizeableActivity = true,
         ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
-    public class TabActivity : FragmentActivity
+    public class TabActivity : FragmentActivity, Com.Tencent.Tauth.IUiListener
     {
         FragmentTabHost _tabHost;
 
@@ -206,7 +206,8 @@ namespace LanlaLix
 
         /// <summary>
         /// Any non-empty GPS result asks the page to update its location, even when permission was
-        /// denied.
+        /// denied. The current page's handler gets every result, as a window's does (storage for
+        /// a saved image).
         /// </summary>
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions,
             [GeneratedEnum] Android.Content.PM.Permission[] grantResults)
@@ -223,6 +224,39 @@ namespace LanlaLix
                         WebFragment.Current.RunJavascript("updateGeoInfo()", null);
                 }
             }
+            WebEventHandler.Current.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+        }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            Com.Tencent.Tauth.Tencent.OnActivityResultData(requestCode, (int)resultCode, data, this);
+
+            if (requestCode == MainActivity.FILECHOOSER_RESULTCODE)
+            {
+                Android.Net.Uri result = data == null || resultCode != Result.Ok ? null : data.Data;
+                var handler = WebEventHandler.Current;
+                if (handler.FileChooserCallback != null && result != null)
+                {
+                    handler.FileChooserCallback.OnReceiveValue(new[] { result });
+                    handler.FileChooserCallback = null;
+                }
+            }
+        }
+
+        public void OnCancel()
+        {
+            WebEventHandler.Current.OnCancel();
+        }
+
+        public void OnComplete(Java.Lang.Object p0)
+        {
+            WebEventHandler.Current.OnComplete(p0);
+        }
+
+        public void OnError(Com.Tencent.Tauth.UiError p0)
+        {
+            WebEventHandler.Current.OnError(p0);
         }
     }
 }

@@ -425,7 +425,6 @@ namespace LanlaLix
             {
                 bundle.PutString("imageUrl", image);
                 bundle.PutInt("req_type", 1);
-                // CurrentActivity must implement IUiListener, or this cast throws.
                 Tencent.ShareToQQ(CurrentActivity, bundle, (IUiListener)CurrentActivity);
             }
             else
@@ -668,7 +667,7 @@ namespace LanlaLix
                 // The URL is stored before asking for permission, because the download may only
                 // start later in OnRequestPermissionsResult.
                 _downloadUrl = url;
-                var activity = _activity as Activity;
+                var activity = _activity is WebFragment || _activity is X5WebFragment ? TabActivity.Current : _activity as Activity;
                 if (activity != null)
                 {
                     if (ContextCompat.CheckSelfPermission(activity, Android.Manifest.Permission.WriteExternalStorage) != Permission.Granted)
@@ -877,9 +876,10 @@ namespace LanlaLix
                         list.Add(message);
                 }
                 var json = list.ToString();
-                // The JSON is embedded in a JavaScript template literal. A backtick would end the
-                // literal early and "${" would start an interpolation, so both are escaped. For
-                // example, `a` becomes \`a\`.
+                // The JSON is embedded in a JavaScript template literal. A backslash would be read
+                // as an escape, a backtick would end the literal early and "${" would start an
+                // interpolation, so all three are escaped. For example, `a` becomes \`a\`.
+                json = json.Replace("\\", "\\\\");
                 json = Regex.Replace(json, "`", "\\`");
                 json = json.Replace("${", "\\${");
                 // Runs on the UI thread through RunJavascript, because this callback may arrive on
@@ -907,6 +907,7 @@ namespace LanlaLix
                 var json = list.ToString();
                 // Same escaping as for group history, because this JSON also goes inside a
                 // template literal.
+                json = json.Replace("\\", "\\\\");
                 json = Regex.Replace(json, "`", "\\`");
                 json = json.Replace("${", "\\${");
                 // Single-chat history is delivered to the same page callback as group history.

@@ -176,13 +176,22 @@ namespace Android.Webkit
 
 	public class CookieManager : Java.Lang.Object
 	{
-		readonly Dictionary<string, string> cookies = new Dictionary<string, string> ();
+		// By URL, then by cookie name: the name=value part of each cookie set for it.
+		readonly Dictionary<string, Dictionary<string, string>> cookies = new Dictionary<string, Dictionary<string, string>> ();
 
 		public static CookieManager Instance { get; } = new CookieManager ();
 
 		public void SetAcceptCookie (bool accept) { }
-		public void SetCookie (string url, string value) => cookies [url] = value;
-		public string GetCookie (string url) => cookies.TryGetValue (url, out var value) ? value : null;
+
+		public void SetCookie (string url, string value)
+		{
+			if (!cookies.TryGetValue (url, out var named))
+				cookies [url] = named = new Dictionary<string, string> ();
+			var cookie = value.Split (';') [0].Trim ();
+			named [cookie.Split ('=') [0]] = cookie;
+		}
+
+		public string GetCookie (string url) => cookies.TryGetValue (url, out var named) ? string.Join ("; ", named.Values) : null;
 		public void RemoveAllCookie () => cookies.Clear ();
 	}
 }

@@ -87,7 +87,7 @@ namespace Android.Widget
 		public int CurrentTab {
 			get => currentTab;
 			set {
-				if (value == currentTab)
+				if (value == currentTab || value < 0 || value >= tabs.Count)
 					return;
 				currentTab = value;
 				OnTabChanged (tabs [value]);

@@ -186,6 +186,8 @@ namespace Com.Tencent.Imsdk.V2
 
 		static void History (Func<V2TIMMessage, bool> match, int count, IV2TIMValueCallback callback)
 		{
+			if (V2TIMManager.Instance.SignedOut (callback.OnError))
+				return;
 			var list = new Java.Util.ArrayList ();
 			foreach (var message in V2TIMManager.Messages.Where (match).Reverse ().Take (count))
 				list.Add (message);
