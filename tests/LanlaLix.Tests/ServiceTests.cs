@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Android.App;
 using Android.Webkit;
@@ -40,7 +41,8 @@ namespace LanlaLix.Tests
         {
             var script = Scripts("onGroupMessageHistory").Last();
             var json = script.Substring(script.IndexOf('`') + 1, script.LastIndexOf('`') - script.IndexOf('`') - 1);
-            return JArray.Parse(json.Replace("\\`", "`").Replace("\\${", "${"));
+            // As the page's template literal reads it: \\ is \, \` a backtick and \$ a dollar.
+            return JArray.Parse(Regex.Replace(json, @"\\([\\`$])", "$1"));
         }
 
         [Fact]
@@ -111,16 +113,20 @@ namespace LanlaLix.Tests
         }
 
         [Fact]
-        public void History_escapes_what_would_end_or_interpolate_the_pages_template_literal()
+        public void History_escapes_what_would_end_or_interpolate_the_pages_template_literal_and_comes_back_whole()
         {
             Launch(false);
             var user = Unique("friend");
+            Call("getMessageHistory", user, 20);
+            Assert.Empty(Scripts("onGroupMessageHistory"));
             Call("timLogin", "me", "signature");
 
-            Call("sendTextMessage", user, "a `quoted` ${name}");
+            var text = "He said \"see you\" \\ a `quoted` ${name}";
+            Call("sendTextMessage", user, text);
             Call("getMessageHistory", user, 20);
 
-            Assert.Contains("\"text\": \"a \\`quoted\\` \\${name}\"", Scripts("onGroupMessageHistory").Last());
+            Assert.Contains("a \\`quoted\\` \\${name}", Scripts("onGroupMessageHistory").Last());
+            Assert.Equal(text, (string)LastHistory().Single()["textElem"]["text"]);
         }
 
         [Theory]
@@ -170,6 +176,18 @@ namespace LanlaLix.Tests
             Assert.Contains(string.Format(shown, imageName), Shown);
             if (target == "other")
                 Assert.Equal("jpeg", File.ReadAllText(Path.Combine(Application.Context.CacheDir.AbsolutePath, "images", imageName + ".jpg")));
+        }
+
+        [Fact]
+        public void QQ_and_Qzone_share_from_a_tab_page_tell_the_page_the_services_error()
+        {
+            Launch(false);
+
+            Call("openShare", "Lesson", "http://example.test/lesson", "", "qq");
+            Call("openShare", "Lesson", "http://example.test/lesson", "", "qzone");
+
+            Assert.Contains("chat-app space share: Lesson http://example.test/lesson: no service here", Shown);
+            Assert.Equal(2, Scripts("toastMessage").Count(l => l == "script: toastMessage(\"no chat-app service here\")"));
         }
 
         [Theory]

@@ -239,7 +239,7 @@ namespace LanlaLix.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void The_tab_bar_is_shown_and_SwitchTab_opens_the_other_tab_with_its_page(bool webCore)
+        public void The_tab_bar_is_shown_and_SwitchTab_opens_the_other_tab_with_its_page_and_ignores_one_past_the_tabs(bool webCore)
         {
             Launch(webCore);
             var tabHost = Host.Top.FindViewById<TabHost>(Resource.Id.tabhost);
@@ -251,6 +251,8 @@ namespace LanlaLix.Tests
             Call("switchTab", "1", "true");
             Assert.Equal(1, tabHost.CurrentTab);
             Until(() => Shown.Contains($"page loaded: {WebEventHandlerBase.Scheme}me.html (Me)"));
+            Call("switchTab", "7", "");
+            Assert.Equal(1, tabHost.CurrentTab);
         }
     }
 }
