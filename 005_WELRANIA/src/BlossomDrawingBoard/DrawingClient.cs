@@ -1180,7 +1180,7 @@ namespace BlossomDrawingBoard
                             ret.PageList.Add(new ReplayDataContainer.PageReplayDataContainer()
                             {
                                 PageId = pageDataReader.PageId,
-                                PageCommandList = DecodeReplayData(pageDataReader.Reader, false, version),
+                                PageCommandList = pageDataReader.Reader != null ? DecodeReplayData(pageDataReader.Reader, false, version) : new List<DecodedReplayCommand>(),
                             });
                         }
 
