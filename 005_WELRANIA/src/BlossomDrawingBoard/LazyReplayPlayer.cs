@@ -176,6 +176,8 @@ namespace BlossomDrawingBoard
             // Stops the timer first so the seek task does not run alongside a timer tick on the
             // same counters.
             Stop();
+            if (_timeTable == null)
+                BuildTimeTable();
             // Always reset if the target time is smaller
             if (targetTime >= _currentTime)
             {
@@ -196,7 +198,7 @@ namespace BlossomDrawingBoard
                         _currentPageId = item.Item3;
                         _currentCommandIndex = 0;
                     }
-                    _currentControlIndex = item.Item2;
+                    _currentControlIndex = Math.Max(_currentControlIndex, item.Item2);
                 } else
                 {
                     break;
