@@ -115,7 +115,7 @@ namespace LanlaLix
             SetSupportActionBar(_toolbar);
 
             if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBean)
-                _webView.Settings.AllowUniversalAccessFromFileURLs = true;
+                _webView.Settings.AllowUniversalAccessFromFileURLs = false;
 
             _handler = new WebEventHandler(_webView, this);
             var client = new HybridWebViewClient(_handler);
@@ -347,9 +347,12 @@ namespace LanlaLix
             if (requestCode == FILECHOOSER_RESULTCODE)
             {
                 Android.Net.Uri result = data == null || resultCode != Result.Ok ? null : data.Data;
-                if (_handler.FileChooserCallback != null && result != null)
+                if (_handler.FileChooserCallback != null)
                 {
-                    _handler.FileChooserCallback.OnReceiveValue(new[] { result });
+                    if (result != null)
+                        _handler.FileChooserCallback.OnReceiveValue(new[] { result });
+                    else
+                        _handler.FileChooserCallback.OnReceiveValue(null);
                     _handler.FileChooserCallback = null;
                 }
             }
