@@ -74,6 +74,7 @@ namespace LanlaLix
         /// </summary>
         public void LoadUrl(string url)
         {
+            Html = null;
             Url = url;
             if (_handler != null)
             {
