@@ -173,7 +173,7 @@ namespace LanlaLix.Tests
             Call("openShare", "Lesson", "http://example.test/lesson", image, target);
 
             var imageName = WebEventHandlerBase.ByteToString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(image)));
-            Assert.Contains(string.Format(shown, imageName), Shown);
+            Until(() => Shown.Contains(string.Format(shown, imageName)));
             if (target == "other")
                 Assert.Equal("jpeg", File.ReadAllText(Path.Combine(Application.Context.CacheDir.AbsolutePath, "images", imageName + ".jpg")));
         }

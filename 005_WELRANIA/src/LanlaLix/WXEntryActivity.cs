@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 using Android.App;
 using Android.Content;
@@ -92,29 +93,40 @@ namespace LanlaLix
 				msg.Title = title;
 				msg.Description = "分享来自#示例学院#";
 
-				using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+				Task.Run(() =>
 				{
-					if (!string.IsNullOrEmpty(image))
+					using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
 					{
-						System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
-						System.IO.Stream stream = response.GetResponseStream();
-						stream.CopyTo(ms);
-						ms.Seek(0, System.IO.SeekOrigin.Begin);
-						Bitmap bitmap = BitmapFactory.DecodeStream(ms);
-						msg.SetThumbImage(bitmap);
-					}
-					else
-					{
-						Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-						msg.SetThumbImage(bitmap);
-					}
+						if (!string.IsNullOrEmpty(image))
+						{
+							try
+							{
+								System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
+								System.IO.Stream stream = response.GetResponseStream();
+								stream.CopyTo(ms);
+								ms.Seek(0, System.IO.SeekOrigin.Begin);
+								Bitmap bitmap = BitmapFactory.DecodeStream(ms);
+								msg.SetThumbImage(bitmap);
+							}
+							catch (Exception)
+							{
+								Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+								msg.SetThumbImage(bitmap);
+							}
+						}
+						else
+						{
+							Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+							msg.SetThumbImage(bitmap);
+						}
 
-					SendMessageToWX.Req req = new SendMessageToWX.Req();
-					req.Transaction = BuildTransaction("webpage");
-					req.Message = msg;
-					req.Scene = SendMessageToWX.Req.WXSceneSession;
-					bool flag = _weChatApi.SendReq(req);
-				}
+						SendMessageToWX.Req req = new SendMessageToWX.Req();
+						req.Transaction = BuildTransaction("webpage");
+						req.Message = msg;
+						req.Scene = SendMessageToWX.Req.WXSceneSession;
+						bool flag = _weChatApi.SendReq(req);
+					}
+				});
 			}
 			Finish();
 		}
@@ -133,29 +145,40 @@ namespace LanlaLix
 				msg.Title = title;
 				msg.Description = "分享来自#示例学院#";
 
-				using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+				Task.Run(() =>
 				{
-					if (!string.IsNullOrEmpty(image))
+					using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
 					{
-						System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
-						System.IO.Stream stream = response.GetResponseStream();
-						stream.CopyTo(ms);
-						ms.Seek(0, System.IO.SeekOrigin.Begin);
-						Bitmap bitmap = BitmapFactory.DecodeStream(ms);
-						msg.SetThumbImage(bitmap);
-					}
-					else
-					{
-						Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-						msg.SetThumbImage(bitmap);
-					}
+						if (!string.IsNullOrEmpty(image))
+						{
+							try
+							{
+								System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
+								System.IO.Stream stream = response.GetResponseStream();
+								stream.CopyTo(ms);
+								ms.Seek(0, System.IO.SeekOrigin.Begin);
+								Bitmap bitmap = BitmapFactory.DecodeStream(ms);
+								msg.SetThumbImage(bitmap);
+							}
+							catch (Exception)
+							{
+								Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+								msg.SetThumbImage(bitmap);
+							}
+						}
+						else
+						{
+							Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+							msg.SetThumbImage(bitmap);
+						}
 
-					SendMessageToWX.Req req = new SendMessageToWX.Req();
-					req.Transaction = BuildTransaction("webpage");
-					req.Message = msg;
-					req.Scene = SendMessageToWX.Req.WXSceneTimeline;
-					bool flag = _weChatApi.SendReq(req);
-				}
+						SendMessageToWX.Req req = new SendMessageToWX.Req();
+						req.Transaction = BuildTransaction("webpage");
+						req.Message = msg;
+						req.Scene = SendMessageToWX.Req.WXSceneTimeline;
+						bool flag = _weChatApi.SendReq(req);
+					}
+				});
 			}
 			Finish();
 		}
@@ -173,29 +196,40 @@ namespace LanlaLix
 				msg.Title = title;
 				msg.Description = "分享来自#示例学院#";
 
-				using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+				Task.Run(() =>
 				{
-					if (!string.IsNullOrEmpty(image))
+					using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
 					{
-						System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
-						System.IO.Stream stream = response.GetResponseStream();
-						stream.CopyTo(ms);
-						ms.Seek(0, System.IO.SeekOrigin.Begin);
-						Bitmap bitmap = BitmapFactory.DecodeStream(ms);
-						msg.SetThumbImage(bitmap);
-					}
-					else
-					{
-						Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-						msg.SetThumbImage(bitmap);
-					}
+						if (!string.IsNullOrEmpty(image))
+						{
+							try
+							{
+								System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
+								System.IO.Stream stream = response.GetResponseStream();
+								stream.CopyTo(ms);
+								ms.Seek(0, System.IO.SeekOrigin.Begin);
+								Bitmap bitmap = BitmapFactory.DecodeStream(ms);
+								msg.SetThumbImage(bitmap);
+							}
+							catch (Exception)
+							{
+								Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+								msg.SetThumbImage(bitmap);
+							}
+						}
+						else
+						{
+							Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+							msg.SetThumbImage(bitmap);
+						}
 
-					SendMessageToWX.Req req = new SendMessageToWX.Req();
-					req.Transaction = BuildTransaction("webpage");
-					req.Message = msg;
-					req.Scene = SendMessageToWX.Req.WXSceneFavorite;
-					bool flag = _weChatApi.SendReq(req);
-				}
+						SendMessageToWX.Req req = new SendMessageToWX.Req();
+						req.Transaction = BuildTransaction("webpage");
+						req.Message = msg;
+						req.Scene = SendMessageToWX.Req.WXSceneFavorite;
+						bool flag = _weChatApi.SendReq(req);
+					}
+				});
 			}
 			Finish();
 		}
