@@ -148,7 +148,7 @@ namespace LanlaLix
                 _webView.OverScrollMode = OverScrollMode.Never;
                 _webView.Settings.UserAgentString += " Breeze.Android LiteVersion 2";
                 if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBean)
-                    _webView.Settings.AllowUniversalAccessFromFileURLs = true;
+                    _webView.Settings.AllowUniversalAccessFromFileURLs = false;
                 _handler = new WebEventHandler(_webView, this);
                 var webViewClient = new HybridWebViewClient(_handler);
                 var chromeClient = new HybridChromeClient(_handler, Activity);
