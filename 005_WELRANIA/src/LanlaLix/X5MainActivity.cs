@@ -138,7 +138,8 @@ namespace LanlaLix
             SetSupportActionBar(_toolbar);
 
             _webView.Settings.AllowFileAccess = true;
-            _webView.Settings.SetAllowUniversalAccessFromFileURLs(true);
+            _webView.Settings.SetAllowFileAccessFromFileURLs(false);
+            _webView.Settings.SetAllowUniversalAccessFromFileURLs(false);
 
             _handler = new WebEventHandler(_webView, this);
 
@@ -367,9 +368,9 @@ namespace LanlaLix
             if (requestCode == FILECHOOSER_RESULTCODE)
             {
                 Uri result = data == null || resultCode != Result.Ok ? null : data.Data;
-                if (_handler.FileChooserCallback != null && result != null)
+                if (_handler.FileChooserCallback != null)
                 {
-                    _handler.FileChooserCallback.OnReceiveValue((Java.Lang.Object)new Uri[] { result });
+                    _handler.FileChooserCallback.OnReceiveValue(result == null ? null : (Java.Lang.Object)new Uri[] { result });
                     _handler.FileChooserCallback = null;
                 }
             }
