@@ -132,7 +132,9 @@ namespace LanlaLix
                 Url = this.Arguments.GetString("url");
                 TabIndex = this.Arguments.GetInt("index") ;
 
+#if DEBUG
                 WebView.SetWebContentsDebuggingEnabled(true);
+#endif
 
                 _webView = _rootView.FindViewById<WebView>(Resource.Id.web_fragment_webview);
 
