@@ -151,9 +151,13 @@ namespace WELRANIA.GF.Common {
             var fontImageSourceRectangle = new GFRect ();
             while (index < symbolCount) {
                 var len = SpriteTextGetNextNonBreakableSegmentLengthAndWidth (symbolPtr, symbolCount, index, font, symbolAdditionalSpace);
+                if (len.I1 == 0) {
+                    len.I1 = 1;
+                    len.I2 = font.SymbolSizes [font.UnicodeIndexToInternal (font.StartingUnicodeIndex)].I1;
+                }
                 // A run starts a new row only when it overflows and the row already holds
                 // something. A run wider than the box is placed alone rather than retried forever.
-                if (horizontalOffset + len.I2 > width && horizontalOffset > 0) {
+                if (rightToLeft ? (horizontalOffset - len.I2 < 0 && horizontalOffset < width) : (horizontalOffset + len.I2 > width && horizontalOffset > 0)) {
                     horizontalOffset = rightToLeft ? width : 0;
                     // The next row starts below the tallest symbol of this row.
                     verticalOffset += lastRowHeight;
