@@ -247,8 +247,8 @@ namespace WELRANIA.GF
             // An up on a pointer that is not down is ignored, so duplicate ups do nothing.
             if (w.PointerInfo.State == PointerInfo.PointerState.Down)
             {
-                // StartPos becomes the release point, and the positions passed to PointerUp are
-                // taken after this assignment.
+                // StartPos becomes the release point; the press origin is kept for PointerUp.
+                var startPos = w.PointerInfo.StartPos;
                 w.PointerInfo.StartPos = w.PointerInfo.CurrentPos;
                 w.PointerInfo.State = PointerInfo.PointerState.Normal;
                 
@@ -259,7 +259,7 @@ namespace WELRANIA.GF
                 {
                     var ct = curInteractiveView.PointFromRoot(w.PointerInfo.CurrentPos);
                     var lt = curInteractiveView.PointFromRoot(w.PointerInfo.LastPos);
-                    var st = curInteractiveView.PointFromRoot(w.PointerInfo.StartPos);
+                    var st = curInteractiveView.PointFromRoot(startPos);
                     curInteractiveView.PointerUp((int)w.PointerInfo.Id, ct, lt, st);
                 }
             }
