@@ -83,8 +83,8 @@ namespace WELRANIA.Utils.Extensions
         {
             for (int i = 0; i < list.Count; i++)
             {
-                // A null element throws here, since Equals is called on the element.
-                if (list[i].Equals (target))
+                // The static Equals is used, so a null element does not throw.
+                if (object.Equals (list[i], target))
                 {
                     return i;
                 }
