@@ -97,8 +97,12 @@ namespace WELRANIA.Utils.Extensions
         [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static (byte[], int, int) GetInternalArray(this MemoryStream s)
         {
-            // The offset is always 0 and the length is the stream Length, not the buffer capacity.
-            return (s.GetBuffer(), 0, (int)s.Length);
+            // The offset is the start of the exposed slice and the length is the stream Length, not the buffer capacity.
+            if (!s.TryGetBuffer(out ArraySegment<byte> seg))
+            {
+                return (null, -1, -1);
+            }
+            return (seg.Array, seg.Offset, seg.Count);
         }
 
         /// <summary>
