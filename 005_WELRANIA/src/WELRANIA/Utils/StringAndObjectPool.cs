@@ -104,9 +104,13 @@ namespace WELRANIA.Utils
         {
             if (!this.objectTable.ContainsKey(obj))
             {
-                // After RemoveObject the count can match a live index, and the Add then throws for
-                // the duplicate key.
+                // After RemoveObject the count can match a live index, so the next index not in use
+                // is taken instead.
                 int newVal = this.objectTable.Count;
+                while (this.objectTableReversed.ContainsKey(newVal))
+                {
+                    ++newVal;
+                }
 
                 this.objectTable.Add(obj, newVal);
                 this.objectTableReversed.Add(newVal, obj);
