@@ -16,7 +16,7 @@ namespace WELRANIA.Utils
 		public int IndexOf(T item)
 		{
 			for (int i = 0; i < count; i++)
-				if (dataArray[i].Equals(item))
+				if (EqualityComparer<T>.Default.Equals(dataArray[i], item))
 					return i;
 
 			return -1;
