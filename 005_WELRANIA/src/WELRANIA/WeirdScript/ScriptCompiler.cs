@@ -291,8 +291,8 @@ namespace WELRANIA.WeirdScript {
             }
             if (quotedString) { throw new Exception("String not closed."); }
             // Text after the last separator becomes the final portion if it is not empty.
-            if (currentStartIndex <= sp.EndIndex) { // Ignore rightmost empty string
-                ret.Add(new StringPortion() { StartIndex = currentStartIndex, EndIndex = sp.EndIndex, String = sp.String });
+            if (currentStartIndex <= sp.EndIndex - pendingSpaceCount) { // Ignore rightmost empty string
+                ret.Add(new StringPortion() { StartIndex = currentStartIndex, EndIndex = sp.EndIndex - pendingSpaceCount, String = sp.String });
             }
             return ret;
         }
