@@ -914,12 +914,12 @@ namespace WELRANIA.WeirdScript
                         outermatch = false;
                         break;
                     }
-                    if (ctorArgTypes[i] != null && !param.ParameterType.GetTypeInfo().IsAssignableFrom(ctorArgTypes[i].GetTypeInfo()))
+                    if (i < args.Length && ctorArgTypes[i] != null && !param.ParameterType.GetTypeInfo().IsAssignableFrom(ctorArgTypes[i].GetTypeInfo()))
                     {
                         outermatch = false;
                         break;
                     }
-                    if (ctorArgTypes[i] == null && param.ParameterType.GetTypeInfo().IsValueType)
+                    if (i < args.Length && ctorArgTypes[i] == null && param.ParameterType.GetTypeInfo().IsValueType)
                     {
                         outermatch = false;
                         break;
@@ -931,7 +931,7 @@ namespace WELRANIA.WeirdScript
                     continue;
                 }
 
-                object o = item.Invoke(args);
+                object o = item.Invoke(PadOptionalArgs(args, paramInfo.Length));
 
                 return o;
             }
@@ -1003,12 +1003,12 @@ namespace WELRANIA.WeirdScript
                         outermatch = false;
                         break;
                     }
-                    if (argTypes[j] != null && !param.ParameterType.GetTypeInfo().IsAssignableFrom(argTypes[j].GetTypeInfo()))
+                    if (j < args.Length && argTypes[j] != null && !param.ParameterType.GetTypeInfo().IsAssignableFrom(argTypes[j].GetTypeInfo()))
                     {
                         outermatch = false;
                         break;
                     }
-                    if (argTypes[j] == null && param.ParameterType.GetTypeInfo().IsValueType)
+                    if (j < args.Length && argTypes[j] == null && param.ParameterType.GetTypeInfo().IsValueType)
                     {
                         outermatch = false;
                         break;
@@ -1020,7 +1020,7 @@ namespace WELRANIA.WeirdScript
                     continue;
                 }
 
-                object o = item.Invoke(null, args);
+                object o = item.Invoke(null, PadOptionalArgs(args, paramInfo.Length));
                 hasRetValue = item.ReturnType != typeof(void);
 
                 return o;
@@ -1089,12 +1089,12 @@ namespace WELRANIA.WeirdScript
                         outermatch = false;
                         break;
                     }
-                    if (argTypes[j] != null && !param.ParameterType.GetTypeInfo().IsAssignableFrom(argTypes[j].GetTypeInfo()))
+                    if (j < args.Length && argTypes[j] != null && !param.ParameterType.GetTypeInfo().IsAssignableFrom(argTypes[j].GetTypeInfo()))
                     {
                         outermatch = false;
                         break;
                     }
-                    if (argTypes[j] == null && param.ParameterType.GetTypeInfo().IsValueType)
+                    if (j < args.Length && argTypes[j] == null && param.ParameterType.GetTypeInfo().IsValueType)
                     {
                         outermatch = false;
                         break;
@@ -1106,7 +1106,7 @@ namespace WELRANIA.WeirdScript
                     continue;
                 }
 
-                object ret = item.Invoke(o, args);
+                object ret = item.Invoke(o, PadOptionalArgs(args, paramInfo.Length));
                 hasRetValue = item.ReturnType != typeof(void);
 
                 return ret;
@@ -1125,13 +1125,31 @@ namespace WELRANIA.WeirdScript
             throw new Exception(string.Format("Instance method \"{0}\" with argument types \"{2}\" not found on Type \"{1}\".", methodName, type.FullName, sb.ToString()));
         }
 
+        private static object[] PadOptionalArgs(object[] args, int count)
+        {
+            if (args.Length >= count)
+            {
+                return args;
+            }
+            object[] padded = new object[count];
+            Array.Copy(args, padded, args.Length);
+            for (int i = args.Length; i < count; i++)
+            {
+                padded[i] = Type.Missing;
+            }
+            return padded;
+        }
+
         private static WELRANIAGenericTypeResolver genericTypeResolver = new WELRANIAGenericTypeResolver(true);
 
         private Type TryResolveType(string tn)
         {
             string assemblyResolveName = tn;
             Type t = null;
-            cachedTypeTable.TryGetValue(assemblyResolveName, out t);
+            lock (cachedTypeTable)
+            {
+                cachedTypeTable.TryGetValue(assemblyResolveName, out t);
+            }
             if (t != null)
             {
                 return t;
@@ -1157,7 +1175,10 @@ namespace WELRANIA.WeirdScript
                 return null;
             }
 
-            cachedTypeTable.Add(tn, t);
+            lock (cachedTypeTable)
+            {
+                cachedTypeTable[tn] = t;
+            }
 
             return t;
         }
