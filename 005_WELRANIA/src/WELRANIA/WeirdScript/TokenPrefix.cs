@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 
 namespace WELRANIA.WeirdScript
 {
@@ -581,9 +582,9 @@ namespace WELRANIA.WeirdScript
 
             // 6. Double
             double dres;
-            // double.TryParse uses the current culture, so the decimal separator depends on the
-            // device locale.
-            if (!resolved && double.TryParse(s, out dres))
+            // double.TryParse uses the invariant culture, so the decimal separator is always '.'
+            // regardless of the device locale.
+            if (!resolved && double.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dres))
             {
                 bw.Write((byte)HSVariable.HSVType.Double);
                 bw.Write(dres);
