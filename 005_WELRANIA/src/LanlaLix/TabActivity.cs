@@ -236,9 +236,9 @@ namespace LanlaLix
             {
                 Android.Net.Uri result = data == null || resultCode != Result.Ok ? null : data.Data;
                 var handler = WebEventHandler.Current;
-                if (handler.FileChooserCallback != null && result != null)
+                if (handler.FileChooserCallback != null)
                 {
-                    handler.FileChooserCallback.OnReceiveValue(new[] { result });
+                    handler.FileChooserCallback.OnReceiveValue(result == null ? null : (Java.Lang.Object)new[] { result });
                     handler.FileChooserCallback = null;
                 }
             }
