@@ -168,6 +168,9 @@ namespace Android.App
 		public static void PickFile (string path) => Post (() => ResultRequest.activity.OnActivityResult (ResultRequest.requestCode, Result.Ok,
 			new Intent ().SetData (Android.Net.Uri.Parse (new System.Uri (path).AbsoluteUri))));
 
+		/// <summary>The user backs out of what the last StartActivityForResult showed: OnActivityResult gets Canceled and no data.</summary>
+		public static void CancelPick () => Post (() => ResultRequest.activity.OnActivityResult (ResultRequest.requestCode, Result.Canceled, null));
+
 		internal static string Folder (string name)
 		{
 			var path = Path.Combine (DataFolder, name);
