@@ -53,7 +53,7 @@ namespace LanlaLix
             _webView = root.FindViewById<WebView>(Breeze.Droid.Resource.Id.webView);
             _webView.Settings.UserAgentString += " Breeze.Android";
             if ((int)Build.VERSION.SdkInt >= 16)
-                _webView.Settings.AllowUniversalAccessFromFileURLs = true;
+                _webView.Settings.AllowUniversalAccessFromFileURLs = false;
 
             _handler = new WebEventHandler(_webView, null);
             _handler.IsMenu = true;
