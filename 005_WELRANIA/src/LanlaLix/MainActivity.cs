@@ -74,7 +74,9 @@ namespace LanlaLix
             }
             showtoolbar = this.Intent.GetIntExtra("showtoolbar", -1);
 
+#if DEBUG
             WebView.SetWebContentsDebuggingEnabled(true);
+#endif
        
             SetStatusBarTransparent(this);
             

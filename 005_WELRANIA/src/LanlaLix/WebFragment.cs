@@ -132,7 +132,9 @@ namespace LanlaLix
                 _rootView = inflater.Inflate(Resource.Layout.page_web, container, false);
                 Url = Arguments.GetString("url");
                 TabIndex = Arguments.GetInt("index");
+#if DEBUG
                 WebView.SetWebContentsDebuggingEnabled(true);
+#endif
                 _webView = _rootView.FindViewById<WebView>(Resource.Id.webview);
                 _listener = new GlobalLayoutListener(_webView);
                 _listener.TabBarHeight = 107;

@@ -90,7 +90,9 @@ namespace LanlaLix
 
             showtoolbar = Intent.GetIntExtra("showtoolbar", -1);
 
+#if DEBUG
             Com.Tencent.Zenritro.Sdk.WebView.SetWebContentsDebuggingEnabled(true);
+#endif
             SetStatusBarTransparent(this);
             SetContentView(Resource.Layout.WebLayout);
             _root = FindViewById(Resource.Id.rootView);
