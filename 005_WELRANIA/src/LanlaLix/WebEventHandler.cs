@@ -286,36 +286,46 @@ namespace LanlaLix
                 sendIntent.SetAction(Intent.ActionSend);
                 sendIntent.PutExtra(Intent.ExtraText, title + " " + url);
                 sendIntent.SetType("text/plain");
-                // The image is downloaded synchronously into cache/images and named after the MD5
+                // The image is downloaded off the UI thread into cache/images and named after the MD5
                 // of its URL, so repeated shares of the same URL overwrite one file. The
                 // FileProvider authority must be declared as "<package>.fileprovider".
-                if (!string.IsNullOrEmpty(image))
+                System.Threading.Tasks.Task.Run(() =>
                 {
-                    System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
-                    var hashMd5 = ByteToString(md5.ComputeHash(StringToStream(image)));
+                    if (!string.IsNullOrEmpty(image))
+                    {
+                        try
+                        {
+                            System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
+                            var hashMd5 = ByteToString(md5.ComputeHash(StringToStream(image)));
 
-                    var path = System.IO.Path.Combine(CurrentActivity.CacheDir.AbsolutePath, "images");
-                    if (!System.IO.Directory.Exists(path))
-                        System.IO.Directory.CreateDirectory(path);
-                    var filePath = System.IO.Path.Combine(path, $"{hashMd5}.jpg");
-                    var request = WebRequest.Create(image);
-                    System.IO.Stream output = request.GetResponse().GetResponseStream();
-                    FileStream file = new FileStream(filePath, FileMode.Create);
-                    output.CopyTo(file);
-                    file.Flush();
-                    file.Close();
+                            var path = System.IO.Path.Combine(CurrentActivity.CacheDir.AbsolutePath, "images");
+                            if (!System.IO.Directory.Exists(path))
+                                System.IO.Directory.CreateDirectory(path);
+                            var filePath = System.IO.Path.Combine(path, $"{hashMd5}.jpg");
+                            var request = WebRequest.Create(image);
+                            System.IO.Stream output = request.GetResponse().GetResponseStream();
+                            FileStream file = new FileStream(filePath, FileMode.Create);
+                            output.CopyTo(file);
+                            file.Flush();
+                            file.Close();
 
-                    var img = new Java.IO.File(filePath);
-                    var fileUri = FileProvider.GetUriForFile(CurrentActivity, $"{CurrentActivity.PackageName}.fileprovider", img);
+                            var img = new Java.IO.File(filePath);
+                            var fileUri = FileProvider.GetUriForFile(CurrentActivity, $"{CurrentActivity.PackageName}.fileprovider", img);
 
-                    sendIntent.AddFlags(ActivityFlags.GrantReadUriPermission);
-                    // Setting data and type here replaces the "text/plain" type set above.
-                    sendIntent.SetDataAndType(fileUri, "image/*");
+                            sendIntent.AddFlags(ActivityFlags.GrantReadUriPermission);
+                            // Setting data and type here replaces the "text/plain" type set above.
+                            sendIntent.SetDataAndType(fileUri, "image/*");
 
-                    sendIntent.PutExtra(Intent.ExtraStream, fileUri);
-                }
-                Intent shareIntent = Intent.CreateChooser(sendIntent, "分享到...");
-                CurrentActivity.StartActivity(shareIntent);
+                            sendIntent.PutExtra(Intent.ExtraStream, fileUri);
+                        }
+                        catch (Exception)
+                        {
+                            // The image can't be fetched: the text goes alone.
+                        }
+                    }
+                    Intent shareIntent = Intent.CreateChooser(sendIntent, "分享到...");
+                    CurrentActivity.StartActivity(shareIntent);
+                });
             }
         }
 
@@ -386,31 +396,44 @@ namespace LanlaLix
             mediaObject.DefaultText = "#明德学堂#";
             // The thumbnail bytes come from the same stream. For a remote image, the stream holds
             // the raw downloaded bytes. For the launcher icon, it holds a JPEG at quality 85.
-            using (var stream = new System.IO.MemoryStream())
+            System.Threading.Tasks.Task.Run(() =>
             {
-                if (!string.IsNullOrEmpty(image))
+                using (var stream = new System.IO.MemoryStream())
                 {
-                    var response = LoadRemoteUrl(image);
-                    var output = response.GetResponseStream();
-                    output.CopyTo(stream);
-                    stream.Position = 0;
+                    if (!string.IsNullOrEmpty(image))
+                    {
+                        try
+                        {
+                            var response = LoadRemoteUrl(image);
+                            var output = response.GetResponseStream();
+                            output.CopyTo(stream);
+                            stream.Position = 0;
 
-                    var bitmap = BitmapFactory.DecodeStream(stream);
-                    var imageObject = new ImageObject();
-                    imageObject.SetImageData(bitmap);
-                    weiboMessage.ImageObject = imageObject;
+                            var bitmap = BitmapFactory.DecodeStream(stream);
+                            var imageObject = new ImageObject();
+                            imageObject.SetImageData(bitmap);
+                            weiboMessage.ImageObject = imageObject;
+                        }
+                        catch (Exception)
+                        {
+                            stream.SetLength(0);
+                            var bitmap = BitmapFactory.DecodeResource(CurrentActivity.Resources, Resource.Mipmap.ic_launcher);
+
+                            bitmap.Compress(Bitmap.CompressFormat.Jpeg, 85, stream);
+                        }
+                    }
+                    else
+                    {
+                        var bitmap = BitmapFactory.DecodeResource(CurrentActivity.Resources, Resource.Mipmap.ic_launcher);
+
+                        bitmap.Compress(Bitmap.CompressFormat.Jpeg, 85, stream);
+                    }
+                    mediaObject.ThumbData = stream.ToArray();
                 }
-                else
-                {
-                    var bitmap = BitmapFactory.DecodeResource(CurrentActivity.Resources, Resource.Mipmap.ic_launcher);
 
-                    bitmap.Compress(Bitmap.CompressFormat.Jpeg, 85, stream);
-                }
-                mediaObject.ThumbData = stream.ToArray();
-            }
-
-            weiboMessage.MediaObject = mediaObject;
-            Weibo.ShareMessage(weiboMessage, true);
+                weiboMessage.MediaObject = mediaObject;
+                Weibo.ShareMessage(weiboMessage, true);
+            });
         }
 
         public void ShareToQQ(string title, string url, string image, string type)
