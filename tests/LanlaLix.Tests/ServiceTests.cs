@@ -179,6 +179,19 @@ namespace LanlaLix.Tests
         }
 
         [Fact]
+        public void Share_goes_on_without_an_image_that_cannot_be_fetched()
+        {
+            OpenWindow(false);
+
+            foreach (var target in new[] { "wechat", "weibo", "other" })
+                Call("openShare", "Lesson", "http://example.test/lesson", _serverUrl + "missing.jpg", target);
+
+            Until(() => Shown.Contains("messenger share to scene 0: Lesson http://example.test/lesson: no service here")
+                && Shown.Contains("microblog share: Lesson http://example.test/lesson")
+                && Shown.Contains("intent: android.intent.action.SEND  android.intent.extra.TEXT=Lesson http://example.test/lesson"));
+        }
+
+        [Fact]
         public void QQ_and_Qzone_share_from_a_tab_page_tell_the_page_the_services_error()
         {
             Launch(false);
