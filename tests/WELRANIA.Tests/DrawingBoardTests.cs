@@ -350,6 +350,19 @@ namespace WELRANIA.Tests
             Assert.Equal(4, replay.Log.Count("draw "));
             Assert.Equal(2, replay.Log.Count("custom "));
             Assert.Equal(2, replay.Log.Count("pointer "));
+
+            // seeking forward runs no control command a second time
+            player.Seek(uint.MaxValue);
+            replay.Log.WaitFor("seeked", 2);
+            Assert.Equal(2, replay.Log.Count("payload "));
+
+            // a player can seek before it has ever started
+            var seekFirst = new Replay();
+            player = new LazyReplayPlayer(data, seekFirst, seekFirst);
+            player.OnEndSeeking += (s, e) => seekFirst.Log.Add("seeked");
+            player.Seek(data.TotalReplayTime);
+            seekFirst.Log.WaitFor("seeked");
+            Assert.Equal(2, seekFirst.Log.Count("draw "));
         }
 
         [Fact]

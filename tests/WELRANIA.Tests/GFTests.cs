@@ -64,6 +64,17 @@ namespace WELRANIA.Tests
             Assert.Equal(1, clicks);
         }
 
+        [Fact]
+        public void PointerUpGetsThePressOriginAsItsStart()
+        {
+            Add(main, "a", new GFRect(0, 0, 50, 50));
+
+            host.InjectPointerDown(1, new GFPoint(10, 10), Mouse);
+            host.InjectPointerMove(1, new GFPoint(30, 20), Mouse);
+            host.InjectPointerUp(1, new GFPoint(30, 20), Mouse);
+            Assert.Equal("a.PointerUp 30,20 from 10,10", log.Last());
+        }
+
         [Theory]
         [InlineData(GFServiceHostBase.ScreenFillType.Origin, 400.0, 300.0, 100.0, 55.0)]
         [InlineData(GFServiceHostBase.ScreenFillType.Center, 600.0, 500.0, 200.0, 155.0)]
@@ -203,6 +214,18 @@ namespace WELRANIA.Tests
             var text = dc.Calls.Single(call => call.Call.StartsWith("DrawTextCenter"));
             Assert.Equal("DrawTextCenter 40,1,120,39 B", text.Call);
             Assert.Equal("Translate 20 100 0 0 0|Clip 40 1 120 39", RecordingDC.Format(text.Transforms));
+        }
+
+        [Fact]
+        public void WrappedSpriteTextFillsRightToLeftRowsAndDrawsAnUndefinedCodeAsTheFirstSymbol()
+        {
+            var font = GFSpriteFont.CreateMonospace16x16(new SpriteSheet());     // 256 codes of 10x10
+
+            // three symbols fill a 30 wide row; '中' is past the font's codes
+            var drawn = System.Threading.Tasks.Task.Run(() => dc.DrawSpriteText(main, new GFPoint(0, 0), 30, "ab中d", GFColor.Red, font, 0, true));
+            Assert.True(drawn.Wait(TimeSpan.FromSeconds(10)));
+
+            Assert.Equal(new[] { "DrawImage 20,0,10,10", "DrawImage 10,0,10,10", "DrawImage 0,0,10,10", "DrawImage 20,10,10,10" }, dc.Calls.Select(c => c.Call));
         }
 
         // ---- 4. Coordinate mapping ----
@@ -427,6 +450,15 @@ namespace WELRANIA.Tests
             }
         }
 
+        private class SpriteSheet : IGFImage
+        {
+            public object PlatformImageData => null;
+            public int Width => 160;
+            public int Height => 160;
+            public bool CanKeepInApp => true;
+            public void Dispose() { }
+        }
+
         private class Probe : GFInteractiveView, IGFDynamic, IGFMessageClient
         {
             public string Name;
@@ -444,6 +476,7 @@ namespace WELRANIA.Tests
             public override void KeyboardFocusOut() => Log.Add($"{Name}.FocusOut");
             public override void PointerEnter(int id, GFPoint p, GFDirection direction) => Log.Add($"{Name}.PointerEnter");
             public override bool PointerDown(int id, GFPoint p) => !RefuseDown;
+            public override void PointerUp(int id, GFPoint p, GFPoint pLast, GFPoint pStart) => Log.Add($"{Name}.PointerUp {p.X},{p.Y} from {pStart.X},{pStart.Y}");
             public override bool PointerPickUp(int id, GFPoint p, GFDirection direction) { LastPoint = p; return PickUp; }
 
             public object OnMessage(IGFMessage msg)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using WELRANIA.WeirdScript;
 using Xunit;
 
@@ -33,6 +34,35 @@ namespace WELRANIA.Tests
             Assert.Equal(true, Run(script, "same", 2, 2));
             Assert.Equal(false, Run(script, "same", 2, 3));
             Assert.Equal(9, Run(script, "max", 4, 9));
+        }
+
+        [Fact]
+        public void BlockEndingInANewlineAndAFractionalLiteralCompileTheSameEverywhere()
+        {
+            Assert.Equal(10, Run("@sumBelow:n; 0; ]^s; [n; >#{\n    [s; +; ]^s\n}; [s; !", "sumBelow", 5));
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");   // ',' is its decimal separator
+            try
+            {
+                Assert.Equal(1.5, Run("@half; 1.5; !", "half"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void DotNetCallsLeaveOutOptionalParameters()
+        {
+            const string script = @"
+@array; #$System:Text:Json:Nodes:JsonArray@System:Text:Json/0; !;
+@parse:j; [j; <$$System:Text:Json:JsonDocument@System:Text:Json.Parse/1; !;
+@split:s; "" ""; [s; <$Split/1; !";
+            Assert.IsType<System.Text.Json.Nodes.JsonArray>(Run(script, "array"));
+            Assert.Equal(2, ((System.Text.Json.JsonDocument)Run(script, "parse", "[1,2]")).RootElement.GetArrayLength());
+            Assert.Equal(new[] { "a", "b" }, Run(script, "split", "a b"));
         }
 
         [Theory]
