@@ -273,49 +273,49 @@ namespace BlossomDrawingBoard
             // Raw packets processing.
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xED, // Set Pen
+                PacketHeader = OpCodes.SET_PEN, // Set Pen
                 PacketSize = 9 + 2,
                 Client = this,
             });
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xF1, // Start
+                PacketHeader = OpCodes.DRAWING_START, // Start
                 PacketSize = 7 + 1,
                 Client = this,
             });
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xF2, // Update
+                PacketHeader = OpCodes.DRAWING_DATA, // Update
                 PacketSize = 4 + 1,
                 Client = this,
             });
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xE3, // Update2
+                PacketHeader = OpCodes.DRAWING_DATA_WITH_PRESSURE, // Update2
                 PacketSize = 5 + 1,
                 Client = this,
             });
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xF3, // Finish
+                PacketHeader = OpCodes.DRAWING_FINISH, // Finish
                 PacketSize = 2 + 1,
                 Client = this,
             });
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xF4, // Restart
+                PacketHeader = OpCodes.DRAWING_RESTART, // Restart
                 PacketSize = 7 + 1,
                 Client = this,
             });
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xEC, // Set pointer position
+                PacketHeader = OpCodes.HOST_POINTER_SET, // Set pointer position
                 PacketSize = 4 + 1,
                 Client = this,
             });
             client.RegisterRawPacketHandler(new RawPacketHandler()
             {
-                PacketHeader = 0xEB, // Update pointer position
+                PacketHeader = OpCodes.HOST_POINTER_UPDATE, // Update pointer position
                 PacketSize = 2 + 1,
                 Client = this,
             });
@@ -346,7 +346,7 @@ namespace BlossomDrawingBoard
             {
                 MemoryStream ms = new MemoryStream(1024);
                 BinaryWriter bw = new BinaryWriter(ms);
-                bw.Write((byte)0x81);
+                bw.Write(OpCodes.USER_LOGIN);
                 bw.Write(user);
                 bw.Write(key);
 
@@ -379,7 +379,7 @@ namespace BlossomDrawingBoard
             if (client.Active && number > 0)
             {
                 byte[] data = new byte[5];
-                data[0] = 0xF0;
+                data[0] = OpCodes.JOIN_ROOM;
                 data.WritePrimitive<int>(1, number);
                 return client.SendToServer(data, 0, data.Length);
             }
@@ -394,7 +394,7 @@ namespace BlossomDrawingBoard
                 && clientPageTable.ContainsKey(pageId))
             {
                 byte[] data = new byte[3];
-                data[0] = 0xF5;
+                data[0] = OpCodes.REQUEST_DRAWING;
                 data.WritePrimitive<ushort>(1, pageId);
                 return client.SendToServer(data, 0, data.Length);
             }
@@ -409,7 +409,7 @@ namespace BlossomDrawingBoard
                 && IsDrawingUser)
             {
                 byte[] data = new byte[1];
-                data[0] = 0xF6;
+                data[0] = OpCodes.REVOKE_DRAWING;
                 return client.SendToServer(data, 0, data.Length);
             }
             else
@@ -424,7 +424,7 @@ namespace BlossomDrawingBoard
                 && DrawingStarted == false)
             {
                 byte[] data = new byte[14];
-                data[0] = 0xF1;
+                data[0] = OpCodes.DRAWING_START;
                 data.WritePrimitive<short>(1, x);
                 data.WritePrimitive<short>(3, y);
                 data[5] = p;
@@ -449,7 +449,7 @@ namespace BlossomDrawingBoard
                 && DrawingStarted == true)
             {
                 byte[] data = new byte[3];
-                data[0] = 0xF2;
+                data[0] = OpCodes.DRAWING_DATA;
                 data[1] = (byte)ox;
                 data[2] = (byte)oy;
                 return client.SendToServerRaw(data, 0, data.Length);
@@ -470,7 +470,7 @@ namespace BlossomDrawingBoard
                 && DrawingStarted == true)
             {
                 byte[] data = new byte[4];
-                data[0] = 0xE3;
+                data[0] = OpCodes.DRAWING_DATA_WITH_PRESSURE;
                 data[1] = (byte)ox;
                 data[2] = (byte)oy;
                 data[3] = p;
@@ -488,7 +488,7 @@ namespace BlossomDrawingBoard
                 && DrawingStarted)
             {
                 byte[] data = new byte[6];
-                data[0] = 0xF4;
+                data[0] = OpCodes.DRAWING_RESTART;
                 data.WritePrimitive<short>(1, x);
                 data.WritePrimitive<short>(3, y);
                 data[5] = p;
@@ -516,7 +516,7 @@ namespace BlossomDrawingBoard
                         return true;
 
                     byte[] data = new byte[3];
-                    data[0] = 0xEB;
+                    data[0] = OpCodes.HOST_POINTER_UPDATE;
                     data[1] = (byte)(sbyte)offsetX;
                     data[2] = (byte)(sbyte)offsetY;
 
@@ -528,7 +528,7 @@ namespace BlossomDrawingBoard
                 else
                 {
                     byte[] data = new byte[5];
-                    data[0] = 0xEC;
+                    data[0] = OpCodes.HOST_POINTER_SET;
                     data.WritePrimitive<short>(1, x);
                     data.WritePrimitive<short>(3, y);
 
@@ -550,7 +550,7 @@ namespace BlossomDrawingBoard
                 && DrawingStarted)
             {
                 byte[] data = new byte[1];
-                data[0] = 0xF3;
+                data[0] = OpCodes.DRAWING_FINISH;
 
                 DrawingStarted = false;
 
@@ -568,7 +568,7 @@ namespace BlossomDrawingBoard
                 && DrawingStarted == false)
             {
                 MemoryStream ms = new MemoryStream(1024);
-                ms.WriteByte(0xE1);
+                ms.WriteByte(OpCodes.CUSTOM_DRAWING);
                 ms.WritePrimitive<short>(x);
                 ms.WritePrimitive<short>(y);
                 ms.WriteByte(p);
@@ -588,7 +588,7 @@ namespace BlossomDrawingBoard
                 && IsDrawingUser)
             {
                 byte[] data = new byte[3];
-                data[0] = 0xFD;
+                data[0] = OpCodes.CLEAR_PAGE;
                 data.WritePrimitive<ushort>(1, ActivePageNumber);
 
                 return client.SendToServer(data, 0, data.Length);
@@ -604,7 +604,7 @@ namespace BlossomDrawingBoard
                 && IsRoomHost)
             {
                 byte[] data = new byte[1];
-                data[0] = 0xF7;
+                data[0] = OpCodes.ADD_PAGE;
 
                 return client.SendToServer(data, 0, data.Length);
             }
@@ -620,7 +620,7 @@ namespace BlossomDrawingBoard
                 && clientPageTable.ContainsKey(pageId))
             {
                 byte[] data = new byte[3];
-                data[0] = 0xF8;
+                data[0] = OpCodes.DELETE_PAGE;
                 data.WritePrimitive<ushort>(1, pageId);
 
                 return client.SendToServer(data, 0, data.Length);
@@ -637,7 +637,7 @@ namespace BlossomDrawingBoard
                 && IsRoomRecording == false)
             {
                 byte[] data = new byte[1];
-                data[0] = 0xFB;
+                data[0] = OpCodes.START_RECORD;
 
                 return client.SendToServer(data, 0, data.Length);
             }
@@ -653,7 +653,7 @@ namespace BlossomDrawingBoard
                 && IsRoomRecording == true)
             {
                 byte[] data = new byte[1];
-                data[0] = 0xFC;
+                data[0] = OpCodes.END_RECORD;
 
                 return client.SendToServer(data, 0, data.Length);
             }
@@ -669,7 +669,7 @@ namespace BlossomDrawingBoard
                 && clientPageTable.ContainsKey(pageId))
             {
                 byte[] data = new byte[3];
-                data[0] = 0xF9;
+                data[0] = OpCodes.NOTIFY_ACTIVE_PAGE;
                 data.WritePrimitive<ushort>(1, pageId);
 
                 return client.SendToServer(data, 0, data.Length);
@@ -686,7 +686,7 @@ namespace BlossomDrawingBoard
                 && clientPageTable.ContainsKey(pageId))
             {
                 MemoryStream ms = new MemoryStream(1024);
-                ms.WriteByte(0xE4);
+                ms.WriteByte(OpCodes.EDIT_PAGE_TAG);
                 ms.WritePrimitive<ushort>(pageId);
                 WELRANIABinarySerializer.Serialize(tag, ms);
 
@@ -702,7 +702,7 @@ namespace BlossomDrawingBoard
                 && RoomNumber > 0)
             {
                 byte[] data = new byte[1];
-                data[0] = 0xE8;
+                data[0] = OpCodes.GET_LATEST_RECORD_FILE_NAME;
 
                 return client.SendToServer(data, 0, data.Length);
             }
@@ -727,7 +727,7 @@ namespace BlossomDrawingBoard
         public bool SendCustomPayload(object welraniaSerializable)
         {
             MemoryStream ms = new MemoryStream(10240);
-            ms.WriteByte(0xEE);
+            ms.WriteByte(OpCodes.CUSTOM_PAYLOAD);
             WELRANIABinarySerializer.Serialize(welraniaSerializable, ms);
 
             bool ret = SendCustomPayload(ms.GetBuffer(), 0, (int)ms.Length);
@@ -747,7 +747,7 @@ namespace BlossomDrawingBoard
         {
             switch (packet[0])
             {
-                case 0x81: // Login Result
+                case OpCodes.USER_LOGIN: // Login Result
                     {
                         bool success = packet[1] == 1;
                         OnLogin?.Invoke(this, new LoginEventArgs()
@@ -761,7 +761,7 @@ namespace BlossomDrawingBoard
                         }
                         break;
                     }
-                case 0xF0: // Join room response
+                case OpCodes.JOIN_ROOM: // Join room response
                     {
                         clientPageList.Clear();
                         clientPageTable.Clear();
@@ -823,7 +823,7 @@ namespace BlossomDrawingBoard
                         }
                         break;
                     }
-                case 0xF5: // Become drawing user
+                case OpCodes.REQUEST_DRAWING: // Become drawing user
                     {
                         IsDrawingUser = packet[1] > 0;
                         if (IsDrawingUser)
@@ -832,20 +832,20 @@ namespace BlossomDrawingBoard
                         }
                         break;
                     }
-                case 0xF6: // Revoke drawing status
+                case OpCodes.REVOKE_DRAWING: // Revoke drawing status
                     {
                         IsDrawingUser = false;
                         OnDrawingRevoked?.Invoke(this, EventArgs.Empty);
                         break;
                     }
-                case 0xF9: // Notify active page
+                case OpCodes.NOTIFY_ACTIVE_PAGE: // Notify active page
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 1);
                         ActivePageNumber = pageId;
                         OnNotifyActivePage?.Invoke(this, new PageEventArgs() { PageId = pageId });
                         break;
                     }
-                case 0xF7: // Add new page
+                case OpCodes.ADD_PAGE: // Add new page
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 1);
                         var page = new ClientPage(pageId);
@@ -854,13 +854,13 @@ namespace BlossomDrawingBoard
                         OnNewPage?.Invoke(this, new PageEventArgs() { PageId = pageId });
                         break;
                     }
-                case 0xFD: // Clear page
+                case OpCodes.CLEAR_PAGE: // Clear page
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 1);
                         OnClearPage?.Invoke(this, new PageEventArgs() { PageId = pageId });
                         break;
                     }
-                case 0xF8: // Delete page
+                case OpCodes.DELETE_PAGE: // Delete page
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 1);
                         clientPageList.Remove(clientPageTable[pageId]);
@@ -868,7 +868,7 @@ namespace BlossomDrawingBoard
                         OnDeletePage?.Invoke(this, new PageEventArgs() { PageId = pageId });
                         break;
                     }
-                case 0xFE: // Notify room host
+                case OpCodes.NOTIFY_ROOM_HOST: // Notify room host
                     {
                         IsRoomHost = packet[1] == 1;
                         lastPointerX = short.MinValue;
@@ -876,19 +876,19 @@ namespace BlossomDrawingBoard
                         OnNotifyRoomHost?.Invoke(this, EventArgs.Empty);
                         break;
                     }
-                case 0xFB: // Room start recording
+                case OpCodes.START_RECORD: // Room start recording
                     {
                         IsRoomRecording = true;
                         OnRoomStartRecording?.Invoke(this, EventArgs.Empty);
                         break;
                     }
-                case 0xFC: // Room end recording
+                case OpCodes.END_RECORD: // Room end recording
                     {
                         IsRoomRecording = false;
                         OnRoomEndRecording?.Invoke(this, EventArgs.Empty);
                         break;
                     }
-                case 0xE8: // Notify record filename
+                case OpCodes.GET_LATEST_RECORD_FILE_NAME: // Notify record filename
                     {
                         var br = new BinaryReader(new WELRANIAByteArrayStream(packet, 1, packet.Length - 1));
                         OnRecordFilename?.Invoke(this, new StringEventArgs()
@@ -897,7 +897,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xE5: // Update room user list
+                case OpCodes.ROOM_USER_LIST: // Update room user list
                     {
                         var br = new BinaryReader(new WELRANIAByteArrayStream(packet, 1, packet.Length - 1));
 
@@ -912,14 +912,14 @@ namespace BlossomDrawingBoard
                         OnRoomUserList?.Invoke(this, EventArgs.Empty);
                         break;
                     }
-                case 0xE6: // User left room
-                case 0xE7: // User join room
+                case OpCodes.ROOM_USER_LEFT: // User left room
+                case OpCodes.ROOM_USER_JOIN: // User join room
                     {
                         var br = new BinaryReader(new WELRANIAByteArrayStream(packet, 1, packet.Length - 1));
                         uint id = br.ReadUInt32();
                         string username = br.ReadString();
 
-                        if (packet[0] == 0xE7)
+                        if (packet[0] == OpCodes.ROOM_USER_JOIN)
                         {
                             clientUserList.Add(new ClientUser(id, username));
                             OnUserJoinRoom?.Invoke(this, new StringEventArgs()
@@ -943,7 +943,7 @@ namespace BlossomDrawingBoard
 
                         break;
                     }
-                case 0xEE: // Custom payload by host
+                case OpCodes.CUSTOM_PAYLOAD: // Custom payload by host
                     {
                         OnCustomPayload?.Invoke(this, new CustomPayloadEventArgs()
                         {
@@ -951,7 +951,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xE4: // Update page tag by host
+                case OpCodes.EDIT_PAGE_TAG: // Update page tag by host
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 1);
                         object tag = WELRANIABinarySerializer.Deserialize(new WELRANIAByteArrayStream(packet, 3, packet.Length - 3));
@@ -966,7 +966,7 @@ namespace BlossomDrawingBoard
                         }
                         break;
                     }
-                case 0xE1: // Custom drawing
+                case OpCodes.CUSTOM_DRAWING: // Custom drawing
                     {
                         short x = BitConverter.ToInt16(packet, 1);
                         short y = BitConverter.ToInt16(packet, 3);
@@ -988,7 +988,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xE0: // User relogin
+                case OpCodes.USER_RELOGIN: // User relogin
                     {
                         OnUserRelogin?.Invoke(this, EventArgs.Empty);
 
@@ -1002,7 +1002,7 @@ namespace BlossomDrawingBoard
         {
             switch (packet[0])
             {
-                case 0xED: // Set pen
+                case OpCodes.SET_PEN: // Set pen
                     {
                         DrawingPen pen = packet.ReadPrimitive<DrawingPen>(1);
                         ushort pageId = BitConverter.ToUInt16(packet, 9);
@@ -1013,7 +1013,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xF1: // Start
+                case OpCodes.DRAWING_START: // Start
                     {
                         short x = BitConverter.ToInt16(packet, 1);
                         short y = BitConverter.ToInt16(packet, 3);
@@ -1028,7 +1028,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xF2: // Update
+                case OpCodes.DRAWING_DATA: // Update
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 3);
                         OtherUpdateDrawing?.Invoke(this, new UpdateDrawingEventArgs()
@@ -1039,7 +1039,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xE3: // Update
+                case OpCodes.DRAWING_DATA_WITH_PRESSURE: // Update
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 4);
                         OtherUpdateDrawing?.Invoke(this, new UpdateDrawingEventArgs()
@@ -1051,7 +1051,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xF3: // Finish
+                case OpCodes.DRAWING_FINISH: // Finish
                     {
                         ushort pageId = BitConverter.ToUInt16(packet, 1);
                         OtherFinishDrawing?.Invoke(this, new PageEventArgs()
@@ -1060,7 +1060,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xF4: // Restart
+                case OpCodes.DRAWING_RESTART: // Restart
                     {
                         short x = BitConverter.ToInt16(packet, 1);
                         short y = BitConverter.ToInt16(packet, 3);
@@ -1075,7 +1075,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xEC: // Set pointer position
+                case OpCodes.HOST_POINTER_SET: // Set pointer position
                     {
                         short x = BitConverter.ToInt16(packet, 1);
                         short y = BitConverter.ToInt16(packet, 3);
@@ -1086,7 +1086,7 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xEB: // Update pointer position
+                case OpCodes.HOST_POINTER_UPDATE: // Update pointer position
                     {
                         OnPointerUpdate?.Invoke(this, new OffsetEventArgs()
                         {
@@ -1095,17 +1095,17 @@ namespace BlossomDrawingBoard
                         });
                         break;
                     }
-                case 0xEE: // Custom payload by user
+                case OpCodes.CUSTOM_PAYLOAD: // Custom payload by user
                     {
                         // Impossible to get such package. Just ignore it.
                         break;
                     }
-                case 0xEF:
+                case OpCodes.DRAWING_DATA_EX:
                     {
                         // Impossible to get such package. Just ignore it.
                         break;
                     }
-                case 0xF0:
+                case OpCodes.JOIN_ROOM:
                     {
                         // Impossible to get such package. Just ignore it.
                         break;
@@ -1250,8 +1250,8 @@ namespace BlossomDrawingBoard
                 byte cmd = br.ReadByte();
                 switch (cmd)
                 {
-                    case 0xF7: // Add new page
-                    case 0xF8: // Delete page
+                    case OpCodes.ADD_PAGE: // Add new page
+                    case OpCodes.DELETE_PAGE: // Delete page
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1261,7 +1261,7 @@ namespace BlossomDrawingBoard
                             });
                             break;
                         }
-                    case 0xED: // Set pen
+                    case OpCodes.SET_PEN: // Set pen
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1271,16 +1271,16 @@ namespace BlossomDrawingBoard
                             });
                             break;
                         }
-                    case 0xF1: // Start
-                    case 0xF3: // Finish
-                    case 0xF4: // Restart
+                    case OpCodes.DRAWING_START: // Start
+                    case OpCodes.DRAWING_FINISH: // Finish
+                    case OpCodes.DRAWING_RESTART: // Restart
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
                                 OpCode = cmd,
-                                Int16Data1 = cmd != 0xF3 ? br.ReadInt16() : (short)0,
-                                Int16Data2 = cmd != 0xF3 ? br.ReadInt16() : (short)0,
-                                ByteData1 = cmd != 0xF3 ? br.ReadByte() : (byte)0,
+                                Int16Data1 = cmd != OpCodes.DRAWING_FINISH ? br.ReadInt16() : (short)0,
+                                Int16Data2 = cmd != OpCodes.DRAWING_FINISH ? br.ReadInt16() : (short)0,
+                                ByteData1 = cmd != OpCodes.DRAWING_FINISH ? br.ReadByte() : (byte)0,
                                 TimeStamp = br.ReadUInt32(),
                             });
                             if (!isControlData)
@@ -1289,15 +1289,15 @@ namespace BlossomDrawingBoard
                             }
                             break;
                         }
-                    case 0xEF: // Pointer delta
-                    case 0xF2: // Update
+                    case OpCodes.DRAWING_DATA_EX: // Pointer delta
+                    case OpCodes.DRAWING_DATA: // Update
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
                                 OpCode = cmd,
                                 SByteData1 = br.ReadSByte(),
                                 SByteData2 = br.ReadSByte(),
-                                UInt16Data1 = cmd == 0xEF ? (ushort)(br.ReadByte() * 20) : (ushort)0,
+                                UInt16Data1 = cmd == OpCodes.DRAWING_DATA_EX ? (ushort)(br.ReadByte() * 20) : (ushort)0,
                             });
                             if (!isControlData)
                             {
@@ -1305,8 +1305,8 @@ namespace BlossomDrawingBoard
                             }
                             break;
                         }
-                    case 0xE2: // Update with pressure
-                    case 0xE3: // Update with pressure
+                    case OpCodes.DRAWING_DATA_EX_WITH_PRESSURE: // Update with pressure
+                    case OpCodes.DRAWING_DATA_WITH_PRESSURE: // Update with pressure
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1314,7 +1314,7 @@ namespace BlossomDrawingBoard
                                 SByteData1 = br.ReadSByte(),
                                 SByteData2 = br.ReadSByte(),
                                 ByteData1 = br.ReadByte(),
-                                UInt16Data1 = cmd == 0xE2 ? (ushort)(br.ReadByte() * 20) : (ushort)0,
+                                UInt16Data1 = cmd == OpCodes.DRAWING_DATA_EX_WITH_PRESSURE ? (ushort)(br.ReadByte() * 20) : (ushort)0,
                             });
                             if (!isControlData)
                             {
@@ -1322,7 +1322,7 @@ namespace BlossomDrawingBoard
                             }
                             break;
                         }
-                    case 0xE1: // Custom drawing
+                    case OpCodes.CUSTOM_DRAWING: // Custom drawing
                         {
                             var command = new DecodedReplayCommand()
                             {
@@ -1343,7 +1343,7 @@ namespace BlossomDrawingBoard
                             }
                             break;
                         }
-                    case 0xFD: // Clear page
+                    case OpCodes.CLEAR_PAGE: // Clear page
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1352,7 +1352,7 @@ namespace BlossomDrawingBoard
                             });
                             break;
                         }
-                    case 0xFC: // End stream
+                    case OpCodes.END_RECORD: // End stream
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1366,7 +1366,7 @@ namespace BlossomDrawingBoard
                             stop = true;
                             break;
                         }
-                    case 0xEC: // Pointer set
+                    case OpCodes.HOST_POINTER_SET: // Pointer set
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1381,15 +1381,15 @@ namespace BlossomDrawingBoard
                             }
                             break;
                         }
-                    case 0xEA:
-                    case 0xEB:
+                    case OpCodes.HOST_POINTER_UPDATE_EX:
+                    case OpCodes.HOST_POINTER_UPDATE:
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
                                 OpCode = cmd,
                                 SByteData1 = br.ReadSByte(),
                                 SByteData2 = br.ReadSByte(),
-                                UInt16Data1 = cmd == 0xEA ? (ushort)(br.ReadByte() * 20) : (ushort)0,
+                                UInt16Data1 = cmd == OpCodes.HOST_POINTER_UPDATE_EX ? (ushort)(br.ReadByte() * 20) : (ushort)0,
                             });
                             if (isControlData)
                             {
@@ -1397,7 +1397,7 @@ namespace BlossomDrawingBoard
                             }
                             break;
                         }
-                    case 0xE9: // Pointer delta with delay
+                    case OpCodes.HOST_POINTER_UPDATE_ABSOLUTE_TIME: // Pointer delta with delay
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1412,7 +1412,7 @@ namespace BlossomDrawingBoard
                             }
                             break;
                         }
-                    case 0xF9: // Notify active page
+                    case OpCodes.NOTIFY_ACTIVE_PAGE: // Notify active page
                         {
                             ret.Add(new DecodedReplayCommand()
                             {
@@ -1422,7 +1422,7 @@ namespace BlossomDrawingBoard
                             });
                             break;
                         }
-                    case 0xEE: // Payload
+                    case OpCodes.CUSTOM_PAYLOAD: // Payload
                         {
                             var command = new DecodedReplayCommand();
                             command.OpCode = cmd;

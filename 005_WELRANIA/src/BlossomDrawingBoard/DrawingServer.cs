@@ -33,13 +33,13 @@ namespace BlossomDrawingBoard
          this.server.ClientConnect += this.Server_ClientConnect;
          this.server.ClientDisconnect += this.Server_ClientDisconnect;
 
-         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = 0XF1, PacketSize = 14, Server = this });
-         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = 0XF2, PacketSize = 3, Server = this });
-         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = 0XE3, PacketSize = 4, Server = this });
-         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = 0XF3, PacketSize = 1, Server = this });
-         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = 0XF4, PacketSize = 6, Server = this });
-         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = 0XEC, PacketSize = 5, Server = this });
-         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = 0XEB, PacketSize = 3, Server = this });
+         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = OpCodes.DRAWING_START, PacketSize = 14, Server = this });
+         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = OpCodes.DRAWING_DATA, PacketSize = 3, Server = this });
+         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = OpCodes.DRAWING_DATA_WITH_PRESSURE, PacketSize = 4, Server = this });
+         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = OpCodes.DRAWING_FINISH, PacketSize = 1, Server = this });
+         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = OpCodes.DRAWING_RESTART, PacketSize = 6, Server = this });
+         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = OpCodes.HOST_POINTER_SET, PacketSize = 5, Server = this });
+         this.server.RegisterRawPacketHandler(new RawPacketHandler { PacketHeader = OpCodes.HOST_POINTER_UPDATE, PacketSize = 3, Server = this });
       }
 
       public void HandleDataPacket(Connection conn, byte[] packet)
@@ -50,7 +50,7 @@ namespace BlossomDrawingBoard
 
          if (u.LoginSession == null)
          {
-            if (packet[0] == 0X81)
+            if (packet[0] == OpCodes.USER_LOGIN)
             {
                WELRANIAByteArrayStream s = new WELRANIAByteArrayStream(packet, 1, packet.Length - 1, packet.Length - 1, false);
                BinaryReader r = new BinaryReader(s);
@@ -60,7 +60,7 @@ namespace BlossomDrawingBoard
                bool loginStatus = this.UserLogin(u, userName, tempKey);
 
                byte[] loginResult = new byte[2];
-               loginResult[0] = 0X81;
+               loginResult[0] = OpCodes.USER_LOGIN;
                loginResult[1] = (byte)(loginStatus ? 1 : 0);
                this.server.SendToClient(conn, loginResult);
 
@@ -91,7 +91,7 @@ namespace BlossomDrawingBoard
          switch (packet[0])
          {
             // 开始加入房间(classroom)
-            case 0XF0:
+            case OpCodes.JOIN_ROOM:
                {
                   int roomNo = BitConverter.ToInt32(packet, 1);
                   ServerRoom r = this.GetOrCreateRoom(roomNo);
@@ -107,7 +107,7 @@ namespace BlossomDrawingBoard
                   {
                      byte[] compressedRoomData = r.GetCompressedRoomData();
                      byte[] pm = new byte[6 + compressedRoomData.Length];
-                     pm[0] = 0XF0;
+                     pm[0] = OpCodes.JOIN_ROOM;
                      pm.WritePrimitive(1, r.RoomNumber);
                      pm[5] = r.IsRecording ? (byte)1 : (byte)0;
                      Array.Copy(compressedRoomData, 0, pm, 6, compressedRoomData.Length);
@@ -118,7 +118,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 幻灯请求锁定当前页（每页一个画笔）
-            case 0XF5:
+            case OpCodes.REQUEST_DRAWING:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -136,7 +136,7 @@ namespace BlossomDrawingBoard
                         {
                            bool ret = p.RequestDrawing(u);
                            byte[] rs = new byte[2];
-                           rs[0] = 0XF5;
+                           rs[0] = OpCodes.REQUEST_DRAWING;
                            rs[1] = (byte)(ret ? 1 : 0);
                            this.server.SendToClient(conn, rs);
                         }
@@ -146,7 +146,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 取消当前页锁定
-            case 0XF6:
+            case OpCodes.REVOKE_DRAWING:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -161,7 +161,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 创建新幻灯片
-            case 0XF7:
+            case OpCodes.ADD_PAGE:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -176,7 +176,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 清空幻灯画板
-            case 0XFD:
+            case OpCodes.CLEAR_PAGE:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -191,7 +191,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 删除幻灯
-            case 0XF8:
+            case OpCodes.DELETE_PAGE:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -207,7 +207,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 开始录制
-            case 0XFB:
+            case OpCodes.START_RECORD:
                if (string.IsNullOrEmpty(this.DataPath)) break;
                {
                   ServerRoom r = u.CurrentRoom;
@@ -223,7 +223,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 停止录制并保存
-            case 0XFC:
+            case OpCodes.END_RECORD:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -235,7 +235,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 设置当前活跃页（适合异步图片上传）
-            case 0XF9:
+            case OpCodes.NOTIFY_ACTIVE_PAGE:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -251,7 +251,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 获取最新录像
-            case 0XE8:
+            case OpCodes.GET_LATEST_RECORD_FILE_NAME:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -275,7 +275,7 @@ namespace BlossomDrawingBoard
                         {
                            MemoryStream ms = new MemoryStream(1024);
                            BinaryWriter w = new BinaryWriter(ms);
-                           w.Write((byte)0XE8);
+                           w.Write(OpCodes.GET_LATEST_RECORD_FILE_NAME);
                            w.Write(latestFile.Name);
                            this.server.SendToClient(conn, ms.GetBuffer(), 0, (int)ms.Length);
                         }
@@ -286,7 +286,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 自定义payload
-            case 0XEE:
+            case OpCodes.CUSTOM_PAYLOAD:
                {
                   var r = u.CurrentRoom;
                   if (r == null) break;
@@ -301,7 +301,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 更改幻灯标签
-            case 0XE4:
+            case OpCodes.EDIT_PAGE_TAG:
                {
                   var r = u.CurrentRoom;
                   if (r == null) break;
@@ -323,7 +323,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 自定义图案
-            case 0XE1:
+            case OpCodes.CUSTOM_DRAWING:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -420,11 +420,11 @@ namespace BlossomDrawingBoard
          switch (packet[0])
          {
             // 预览通知
-            case 0XEF:
+            case OpCodes.DRAWING_DATA_EX:
                break;
 
             // 画板操作
-            case 0XF1:
+            case OpCodes.DRAWING_START:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -442,7 +442,7 @@ namespace BlossomDrawingBoard
                }
                break;
 
-            case 0XF2:
+            case OpCodes.DRAWING_DATA:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -456,7 +456,7 @@ namespace BlossomDrawingBoard
                }
                break;
 
-            case 0XE3:
+            case OpCodes.DRAWING_DATA_WITH_PRESSURE:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -470,7 +470,7 @@ namespace BlossomDrawingBoard
                }
                break;
 
-            case 0XF3:
+            case OpCodes.DRAWING_FINISH:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -484,7 +484,7 @@ namespace BlossomDrawingBoard
                }
                break;
 
-            case 0XF4:
+            case OpCodes.DRAWING_RESTART:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -502,7 +502,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 教师指针设置坐标
-            case 0XEC:
+            case OpCodes.HOST_POINTER_SET:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -519,7 +519,7 @@ namespace BlossomDrawingBoard
                break;
 
             // 教师指针更新坐标
-            case 0XEB:
+            case OpCodes.HOST_POINTER_UPDATE:
                {
                   ServerRoom r = u.CurrentRoom;
                   if (r == null) break;
@@ -672,7 +672,7 @@ namespace BlossomDrawingBoard
                   }
                }
             }
-            this.server.SendToClient(existingConn, new byte[] { 0XE0 });
+            this.server.SendToClient(existingConn, new byte[] { OpCodes.USER_RELOGIN });
             this.server.DisconnectClient(existingConn);
 
             Console.WriteLine("[{1}]Kicked old connection from user {0}.", existingUser.Username, DateTime.Now);

@@ -161,7 +161,7 @@ namespace BlossomDrawingBoard
                if (this.DrawingUser != null)
                {
                   byte[] msg = new byte[1];
-                  msg[0] = 0XF6;
+                  msg[0] = OpCodes.REVOKE_DRAWING;
                   this.Room.Server.SendToUser(this.DrawingUser, msg);
 
                   Console.WriteLine("[{3}]User {0} finished drawing at room {1} page {2}.", this.DrawingUser, this.Room.RoomNumber, this.Id, DateTime.Now);
@@ -199,7 +199,7 @@ namespace BlossomDrawingBoard
                if(!this.DrawingStarted)
                {
                   MemoryStream m = new MemoryStream(1024);
-                  m.WriteByte(0XE1);
+                  m.WriteByte(OpCodes.CUSTOM_DRAWING);
                   m.WritePrimitive(x);
                   m.WritePrimitive(y);
                   m.WriteByte(p);
@@ -226,7 +226,7 @@ namespace BlossomDrawingBoard
                {
                   // packet
                   byte[] packet = new byte[8];
-                  packet[0] = 0XF1;
+                  packet[0] = OpCodes.DRAWING_START;
                   packet.WritePrimitive(1, x);
                   packet.WritePrimitive(3, y);
                   packet[5] = p;
@@ -254,7 +254,7 @@ namespace BlossomDrawingBoard
             {
                // packet
                byte[] packet = new byte[11];
-               packet[0] = 0XED;
+               packet[0] = OpCodes.SET_PEN;
                packet.WritePrimitive(1, pen);
                packet.WritePrimitive(9, this.Id);
                this.Room.SendToRoomRaw(this.DrawingUser, packet);
@@ -273,7 +273,7 @@ namespace BlossomDrawingBoard
                {
                   // packet
                   byte[] packet = new byte[5];
-                  packet[0] = 0XF2;
+                  packet[0] = OpCodes.DRAWING_DATA;
                   packet[1] = (byte)ox;
                   packet[2] = (byte)oy;
                   packet.WritePrimitive(3, this.Id);
@@ -287,7 +287,7 @@ namespace BlossomDrawingBoard
 
                      if(delta >= 20)
                      {
-                        packet[0] = 0XEF;
+                        packet[0] = OpCodes.DRAWING_DATA_EX;
                         packet[3] = (byte)Math.Min(255u, delta / 20);
                         this.PageRecordingData.Write(packet, 0, packet.Length - 1);
                      }
@@ -306,7 +306,7 @@ namespace BlossomDrawingBoard
                {
                   // packet
                   byte[] packet = new byte[6];
-                  packet[0] = 0XE3;
+                  packet[0] = OpCodes.DRAWING_DATA_WITH_PRESSURE;
                   packet[1] = (byte)ox;
                   packet[2] = (byte)oy;
                   packet[3] = p;
@@ -321,7 +321,7 @@ namespace BlossomDrawingBoard
 
                      if (delta >= 20)
                      {
-                        packet[0] = 0XE2;
+                        packet[0] = OpCodes.DRAWING_DATA_EX_WITH_PRESSURE;
                         packet[4] = (byte)Math.Min(255u, delta / 20);
                         this.PageRecordingData.Write(packet, 0, packet.Length - 1);
                      }
@@ -340,7 +340,7 @@ namespace BlossomDrawingBoard
                {
                   // packet
                   byte[] packet = new byte[8];
-                  packet[0] = 0XF4;
+                  packet[0] = OpCodes.DRAWING_RESTART;
                   packet.WritePrimitive(1, x);
                   packet.WritePrimitive(3, y);
                   packet[5] = p;
@@ -365,7 +365,7 @@ namespace BlossomDrawingBoard
                {
                   // packet
                   byte[] packet = new byte[3];
-                  packet[0] = 0XF3;
+                  packet[0] = OpCodes.DRAWING_FINISH;
                   packet.WritePrimitive(1, this.Id);
                   this.Room.SendToRoomRaw(this.DrawingUser, packet);
 
@@ -394,7 +394,7 @@ namespace BlossomDrawingBoard
                this.FinishDrawing();
 
                byte[] data = new byte[3];
-               data[0] = 0XFD;
+               data[0] = OpCodes.CLEAR_PAGE;
                data.WritePrimitive(1, this.Id);
                this.Room.SendToRoom(null, data);
 
@@ -415,7 +415,7 @@ namespace BlossomDrawingBoard
             {
                if (this.Room.IsRecording)
                {
-                  this.PageRecordingData.WriteByte(0XFC);
+                  this.PageRecordingData.WriteByte(OpCodes.END_RECORD);
                }
             }
 
@@ -443,7 +443,7 @@ namespace BlossomDrawingBoard
             if (this.RoomHost != null)
             {
                byte[] msg = new byte[2];
-               msg[0] = 0XFE;
+               msg[0] = OpCodes.NOTIFY_ROOM_HOST;
                msg[1] = 0;
                this.Server.SendToUser(this.RoomHost, msg);
                this.RoomHost.IsRoomHost = false;
@@ -455,7 +455,7 @@ namespace BlossomDrawingBoard
                this.RoomHost = u;
                this.RoomHost.IsRoomHost = true;
                byte[] msg = new byte[2];
-               msg[0] = 0XFE;
+               msg[0] = OpCodes.NOTIFY_ROOM_HOST;
                msg[1] = 1;
                this.Server.SendToUser(this.RoomHost, msg);
                Console.WriteLine("[{2}]New room host for room {1} is {0}.", u, this.RoomNumber, DateTime.Now);
@@ -489,7 +489,7 @@ namespace BlossomDrawingBoard
                if (u != this.RoomHost)
                {
                   byte[] msg = new byte[3];
-                  msg[0] = 0XF9;
+                  msg[0] = OpCodes.NOTIFY_ACTIVE_PAGE;
                   msg.WritePrimitive(1, this.ActivePage);
                   this.Server.SendToUser(u, msg);
                }
@@ -523,7 +523,7 @@ namespace BlossomDrawingBoard
          private void SendUserListToUser(ServerUser u)
          {
             MemoryStream ms = new MemoryStream(1024);
-            ms.WriteByte(0XE5);
+            ms.WriteByte(OpCodes.ROOM_USER_LIST);
 
             BinaryWriter w = new BinaryWriter(ms);
             w.Write(this.userList.Count);
@@ -539,7 +539,7 @@ namespace BlossomDrawingBoard
          private void SendUserJoinToUserList(ServerUser joined)
          {
             MemoryStream ms = new MemoryStream(128);
-            ms.WriteByte(0XE7);
+            ms.WriteByte(OpCodes.ROOM_USER_JOIN);
 
             BinaryWriter w = new BinaryWriter(ms);
             w.Write(joined.Id);
@@ -551,7 +551,7 @@ namespace BlossomDrawingBoard
          private void SendUserLeftToUserList(ServerUser left)
          {
             MemoryStream ms = new MemoryStream(128);
-            ms.WriteByte(0XE6);
+            ms.WriteByte(OpCodes.ROOM_USER_LEFT);
 
             BinaryWriter w = new BinaryWriter(ms);
             w.Write(left.Id);
@@ -573,7 +573,7 @@ namespace BlossomDrawingBoard
             Console.WriteLine("[{2}]Creating page {1} at room {0}.", this.RoomNumber, p.Id, DateTime.Now);
 
             byte[] data = new byte[3];
-            data[0] = 0XF7;
+            data[0] = OpCodes.ADD_PAGE;
             data.WritePrimitive(1, p.Id);
             this.SendToRoom(null, data);
 
@@ -598,7 +598,7 @@ namespace BlossomDrawingBoard
             Console.WriteLine("[{2}]Deleting page {1} at room {0}.", this.RoomNumber, p.Id, DateTime.Now);
         
             byte[] data = new byte[3];
-            data[0] = 0XF8;
+            data[0] = OpCodes.DELETE_PAGE;
             data.WritePrimitive(1, p.Id);
             this.SendToRoom(null, data);
 
@@ -632,7 +632,7 @@ namespace BlossomDrawingBoard
                this.AddNewPage();
 
                byte[] msg = new byte[1];
-               msg[0] = 0XFB;
+               msg[0] = OpCodes.START_RECORD;
                this.SendToRoom(null, msg);
 
                Console.WriteLine("[{1}]Start recording at room {0}.", this.RoomNumber, DateTime.Now);
@@ -651,7 +651,7 @@ namespace BlossomDrawingBoard
                }
 
                byte[] msg = new byte[1];
-               msg[0] = 0XFC;
+               msg[0] = OpCodes.END_RECORD;
                this.SendToRoom(null, msg);
 
                this.RoomControlData.Write(msg, 0, msg.Length);
@@ -695,7 +695,7 @@ namespace BlossomDrawingBoard
             {
                this.ActivePage = pageId;
                byte[] msg = new byte[3];
-               msg[0] = 0XF9;
+               msg[0] = OpCodes.NOTIFY_ACTIVE_PAGE;
                msg.WritePrimitive(1, pageId);
 
                this.SendToRoom(null, msg);
@@ -713,7 +713,7 @@ namespace BlossomDrawingBoard
          public void HostPointerSet(short x, short y)
          {
             byte[] packet = new byte[5];
-            packet[0] = 0XEC;
+            packet[0] = OpCodes.HOST_POINTER_SET;
             packet.WritePrimitive(1, x);
             packet.WritePrimitive(3, y);
 
@@ -732,7 +732,7 @@ namespace BlossomDrawingBoard
          public void HostPointerUpdate(sbyte ox, sbyte oy)
          {
             byte[] packet = new byte[3];
-            packet[0] = 0XEB;
+            packet[0] = OpCodes.HOST_POINTER_UPDATE;
             packet[1] = (byte)ox;
             packet[2] = (byte)oy;
 
@@ -745,7 +745,7 @@ namespace BlossomDrawingBoard
                uint t = this.GetRecordTimeStamp() - this.lastPointerTime.Value;
                if (t >= 20 && (t / 20) <= byte.MaxValue)
                {
-                  packet[0] = 0XEA;
+                  packet[0] = OpCodes.HOST_POINTER_UPDATE_EX;
                   this.RoomControlData.Write(packet, 0, packet.Length);
                   this.RoomControlData.WriteByte((byte)(t / 20));
                }
@@ -755,7 +755,7 @@ namespace BlossomDrawingBoard
                }
                else
                {
-                  packet[0] = 0XE9;
+                  packet[0] = OpCodes.HOST_POINTER_UPDATE_ABSOLUTE_TIME;
 
                   this.RoomControlData.Write(packet, 0, packet.Length);
                   this.RoomControlData.WritePrimitive(this.lastPointerTime.Value + t);

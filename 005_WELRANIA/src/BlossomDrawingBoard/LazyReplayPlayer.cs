@@ -16,24 +16,24 @@ namespace BlossomDrawingBoard
         /// Opcode values here are byte values read from recorded replay data, so each one must stay
         /// equal to the value the recorder wrote.
         /// </summary>
-        private const byte OP_CUS_POS = 225;
-        private const byte OP_MOVEX = 226;
-        private const byte OP_MOVEY = 227;
-        private const byte OP_MOVEPTRX1 = 233;
-        private const byte OP_MOVEPTRY1 = 234;
-        private const byte OP_MOVEPTRXY1 = 235;
-        private const byte OP_MOVEPTR = 236;
-        private const byte OP_SET_PEN = 237;
-        private const byte OP_CUST = 238;
-        private const byte OP_MOVE = 239;
-        private const byte OP_DOWN = 241;
-        private const byte OP_MOVE_XY = 242;
-        private const byte OP_UP = 243;
-        private const byte OP_MOVE_TO = 244;
-        private const byte OP_ADD_PAGE = 247;
-        private const byte OP_DELETE_PAGE = 248;
-        private const byte OP_ACTIVE_PAGE = 249;
-        private const byte OP_CLEAR = 253;
+        private const byte OP_CUS_POS = OpCodes.CUSTOM_DRAWING;
+        private const byte OP_MOVEX = OpCodes.DRAWING_DATA_EX_WITH_PRESSURE;
+        private const byte OP_MOVEY = OpCodes.DRAWING_DATA_WITH_PRESSURE;
+        private const byte OP_MOVEPTRX1 = OpCodes.HOST_POINTER_UPDATE_ABSOLUTE_TIME;
+        private const byte OP_MOVEPTRY1 = OpCodes.HOST_POINTER_UPDATE_EX;
+        private const byte OP_MOVEPTRXY1 = OpCodes.HOST_POINTER_UPDATE;
+        private const byte OP_MOVEPTR = OpCodes.HOST_POINTER_SET;
+        private const byte OP_SET_PEN = OpCodes.SET_PEN;
+        private const byte OP_CUST = OpCodes.CUSTOM_PAYLOAD;
+        private const byte OP_MOVE = OpCodes.DRAWING_DATA_EX;
+        private const byte OP_DOWN = OpCodes.DRAWING_START;
+        private const byte OP_MOVE_XY = OpCodes.DRAWING_DATA;
+        private const byte OP_UP = OpCodes.DRAWING_FINISH;
+        private const byte OP_MOVE_TO = OpCodes.DRAWING_RESTART;
+        private const byte OP_ADD_PAGE = OpCodes.ADD_PAGE;
+        private const byte OP_DELETE_PAGE = OpCodes.DELETE_PAGE;
+        private const byte OP_ACTIVE_PAGE = OpCodes.NOTIFY_ACTIVE_PAGE;
+        private const byte OP_CLEAR = OpCodes.CLEAR_PAGE;
 
         /// <summary>
         /// Raised from a worker task after a seek finishes, so handlers run off the timer thread
