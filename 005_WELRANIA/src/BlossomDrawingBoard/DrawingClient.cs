@@ -1173,7 +1173,7 @@ namespace BlossomDrawingBoard
                         br = new BinaryReader(ms);
                         ret.ControlCommandList = DecodeReplayData(br, true, version);
 
-                        ret.TotalReplayTime = (uint)(ret.ControlCommandList.Count > 0 ? ret.ControlCommandList[ret.ControlCommandList.Count - 1].TimeStamp : 0);
+                        ret.TotalReplayTime = ret.ControlCommandList.Count > 0 ? ret.ControlCommandList[ret.ControlCommandList.Count - 1].TimeStamp : 0;
 
                         foreach (var pageDataReader in pageDataReaderList)
                         {
@@ -1357,7 +1357,7 @@ namespace BlossomDrawingBoard
                             ret.Add(new DecodedReplayCommand()
                             {
                                 OpCode = cmd,
-                                TimeStamp = (uint)(isControlData ? (int)br.ReadUInt32() : 0),
+                                TimeStamp = isControlData ? br.ReadUInt32() : 0,
                             });
                             if (isControlData)
                             {

@@ -264,10 +264,10 @@ namespace BlossomDrawingBoard
                         long latestTimestamp = 0;
                         di.GetFiles("*.record").ForEach(file =>
                         {
-                           long name = long.Parse(Path.GetFileNameWithoutExtension(file.Name));
-                           if (name > latestTimestamp)
+                           long timestamp = long.Parse(Path.GetFileNameWithoutExtension(file.Name));
+                           if (timestamp > latestTimestamp)
                            {
-                              latestTimestamp = name;
+                              latestTimestamp = timestamp;
                               latestFile = file;
                            }
                         });
@@ -381,7 +381,7 @@ namespace BlossomDrawingBoard
                   MemoryStream compressedData = new MemoryStream();
                   DeflateStream s = new DeflateStream(compressedData, System.IO.Compression.CompressionLevel.Optimal, true);
                   s.WriteByte(0XFF);
-                  s.WriteByte(2);
+                  s.WriteByte((byte)RecordDataVersion.VERSION_2);
                   s.Write(recordData, 0, recordData.Length);
                   s.Dispose();
 
@@ -682,8 +682,7 @@ namespace BlossomDrawingBoard
 
          Console.WriteLine("[{1}]User login: id = {2}, user = {0}", u, DateTime.Now, u.Id);
 
-         bool result = true;
-         return result;
+         return true;
       }
 
       #endregion

@@ -787,11 +787,11 @@ namespace BlossomDrawingBoard
             {
                w.Write(p.Id);
                byte[] bytes = p.GetPageData();
-               w.Write((int)bytes.Length);
+               w.Write(bytes.Length);
                s.Write(bytes, 0, bytes.Length);
 
                byte[] dat = WELRANIABinarySerializer.SerializeToBytes(p.Tag);
-               w.Write((int)dat.Length);
+               w.Write(dat.Length);
                s.Write(dat, 0, dat.Length);
             }
 

@@ -164,8 +164,8 @@ namespace BlossomDrawingBoard
                 if(!_isUserSeeking)
                     UpdateActivePage();
 
-                // With 3 units per 30 ms tick, one unit is 10 ms, which matches the timestamp/100
-                // seconds used in BuildTimeTable. For example, timestamp 300 is 3 s.
+                // With 3 units per 30 ms tick, one unit is 10 ms, which matches recorded timestamps
+                // in hundredths of a second. For example, timestamp 300 is 3 s.
                 _currentTime += 3u;
             }
         }
@@ -439,18 +439,17 @@ namespace BlossomDrawingBoard
 
 
             int currentControlCommandIndex = 0;
-            int commandControlCommandIndex = 0;
+            int lastSlideCommandIndex = 0;
             // Scan commands
             foreach(var item in this.replay.ControlCommandList)
             {
                 // Fire a event if it's page loaded
-                var timeSpan = TimeSpan.FromSeconds(item.TimeStamp / 100.0);
 
                 // OnPageLoaded fires here during the build, so handlers must be attached before
                 // the first Start to receive these events.
                 if (item.OpCode == OP_ACTIVE_PAGE)
                 {
-                    this._timeTable.Add(new Tuple<uint, int, ushort>(item.TimeStamp, commandControlCommandIndex, item.UInt16Data1));
+                    this._timeTable.Add(new Tuple<uint, int, ushort>(item.TimeStamp, lastSlideCommandIndex, item.UInt16Data1));
 
                     // Raise an event
                     this.OnPageLoaded?.Invoke(this, 
@@ -461,7 +460,7 @@ namespace BlossomDrawingBoard
                     // here.
                     var s = (string)item.CustomData;
                     if(s.Contains("ppt_goto_slide"))
-                        commandControlCommandIndex = currentControlCommandIndex;
+                        lastSlideCommandIndex = currentControlCommandIndex;
                 }
                 currentControlCommandIndex++;
             }
