@@ -40,14 +40,14 @@ namespace WELRANIA.GF
 
         public GFRect RectToRenderTarget(GFRect rect)
         {
-            var p0 = rect.P1;
-            var p1 = rect.P3;
+            var topLeft = rect.P1;
+            var bottomRight = rect.P3;
 
-            p0 = ServiceHost.UnfixPointerPosition(p0);
-            p1 = ServiceHost.UnfixPointerPosition(p1);
+            topLeft = ServiceHost.UnfixPointerPosition(topLeft);
+            bottomRight = ServiceHost.UnfixPointerPosition(bottomRight);
 
-            rect.SetP1(p0);
-            rect.MoveP3To(p1);
+            rect.SetP1(topLeft);
+            rect.MoveP3To(bottomRight);
 
             return rect;
         }

@@ -134,7 +134,7 @@ namespace WELRANIA.GF
                         var lt = w.PointerInfo.Focus.PointFromRoot(w.PointerInfo.LastPos);
                         for (var i = w.PointerInfo.Focus; i != fcc && i != null; i = i.Container as IGFInteractiveView)
                         {
-                            i.PointerLeave((int)w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
+                            i.PointerLeave(w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
                             // Each step converts the point into the next container's space, so
                             // every view receives coordinates in its own frame.
                             ct = ct.PointToContainer(i);
@@ -147,7 +147,7 @@ namespace WELRANIA.GF
                         var lt = lastTransformedPos;
                         for (var i = newFocus; i != fcc && i != null; i = i.Container as IGFInteractiveView)
                         {
-                            i.PointerEnter((int)w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
+                            i.PointerEnter(w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
                             ct = ct.PointToContainer(i);
                             lt = lt.PointToContainer(i);
                         }
@@ -169,8 +169,8 @@ namespace WELRANIA.GF
                         // containers above it are never consulted.
                         if (cancelDown || !(container is IGFInteractiveView))
                             break;
-                        var iteractiveContainer = container as IGFInteractiveView;
-                        cancelDown = !iteractiveContainer.PointerDownInside((int)w.PointerInfo.Id, currentTransformedPos, curInteractiveView);
+                        var interactiveContainer = container as IGFInteractiveView;
+                        cancelDown = !interactiveContainer.PointerDownInside(w.PointerInfo.Id, currentTransformedPos, curInteractiveView);
                     }
                     if (cancelDown)
                     {
@@ -181,7 +181,7 @@ namespace WELRANIA.GF
                         // A false return means the view does not take the press; it is offered
                         // upward to each container until one picks it up. Those that decline get
                         // PointerLeave, and focus ends at the picker or null.
-                        if (!curInteractiveView.PointerDown((int)w.PointerInfo.Id, currentTransformedPos))
+                        if (!curInteractiveView.PointerDown(w.PointerInfo.Id, currentTransformedPos))
                         {
                             while (curInteractiveView != null)
                             {
@@ -190,9 +190,9 @@ namespace WELRANIA.GF
                                 curInteractiveView = curInteractiveView.Container as IGFInteractiveView;
                                 if (curInteractiveView != null)
                                 {
-                                    if (curInteractiveView.PointerPickUp((int)w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos)))
+                                    if (curInteractiveView.PointerPickUp(w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos)))
                                         break;
-                                    curInteractiveView.PointerLeave((int)w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos));
+                                    curInteractiveView.PointerLeave(w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos));
                                 }
                             }
                             w.PointerInfo.Focus = curInteractiveView;
@@ -260,7 +260,7 @@ namespace WELRANIA.GF
                     var ct = curInteractiveView.PointFromRoot(w.PointerInfo.CurrentPos);
                     var lt = curInteractiveView.PointFromRoot(w.PointerInfo.LastPos);
                     var st = curInteractiveView.PointFromRoot(startPos);
-                    curInteractiveView.PointerUp((int)w.PointerInfo.Id, ct, lt, st);
+                    curInteractiveView.PointerUp(w.PointerInfo.Id, ct, lt, st);
                 }
             }
         }
@@ -298,7 +298,7 @@ namespace WELRANIA.GF
                                     var lt = w.PointerInfo.Focus.PointFromRoot(w.PointerInfo.LastPos);
                                     for (var i = w.PointerInfo.Focus; i != fcc && i != null; i = i.Container as IGFInteractiveView)
                                     {
-                                        i.PointerLeave((int)w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
+                                        i.PointerLeave(w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
                                         ct = ct.PointToContainer(i);
                                         lt = lt.PointToContainer(i);
                                     }
@@ -309,7 +309,7 @@ namespace WELRANIA.GF
                                     var lt = lastTransformedPos;
                                     for (var i = newFocus; i != fcc && i != null; i = i.Container as IGFInteractiveView)
                                     {
-                                        i.PointerEnter((int)w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
+                                        i.PointerEnter(w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
                                         ct = ct.PointToContainer(i);
                                         lt = lt.PointToContainer(i);
                                     }
@@ -328,7 +328,7 @@ namespace WELRANIA.GF
                                 // StartPos is where the pointer entered its current focus, giving
                                 // hover handlers the distance moved since entering.
                                 var st = newFocus.PointFromRoot(w.PointerInfo.StartPos);
-                                curInteractiveView.PointerHoverMove((int)w.PointerInfo.Id, currentTransformedPos, lastTransformedPos, st, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos));
+                                curInteractiveView.PointerHoverMove(w.PointerInfo.Id, currentTransformedPos, lastTransformedPos, st, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos));
                             }
                         }
                     }
@@ -349,7 +349,7 @@ namespace WELRANIA.GF
                             // here and the pointer climbs until a container picks it up. Views
                             // passed over get PointerLeave; focus may become null, after which
                             // moves do nothing until release.
-                            if (!curInteractiveView.PointerMove((int)w.PointerInfo.Id, currentTransformedPos, lastTransformedPos, st, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos)))
+                            if (!curInteractiveView.PointerMove(w.PointerInfo.Id, currentTransformedPos, lastTransformedPos, st, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos)))
                             {
                                 // The callee thinks its our responsibility to drag it.
                                 w.PointerInfo.StartPos = w.PointerInfo.CurrentPos;
@@ -361,9 +361,9 @@ namespace WELRANIA.GF
                                     curInteractiveView = curInteractiveView.Container as IGFInteractiveView;
                                     if (curInteractiveView != null)
                                     {
-                                        if (curInteractiveView.PointerPickUp((int)w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos)))
+                                        if (curInteractiveView.PointerPickUp(w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos)))
                                             break;
-                                        curInteractiveView.PointerLeave((int)w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos));
+                                        curInteractiveView.PointerLeave(w.PointerInfo.Id, currentTransformedPos, currentTransformedPos.Primary2DDirectionFrom(lastTransformedPos));
                                     }
                                 }
                                 w.PointerInfo.Focus = curInteractiveView;
@@ -393,22 +393,21 @@ namespace WELRANIA.GF
                     var st = curInteractiveView.PointFromRoot(w.PointerInfo.StartPos);
                     if (w.PointerInfo.State == PointerInfo.PointerState.Down)
                     {
-                        curInteractiveView.PointerUp((int)w.PointerInfo.Id, ct, lt, st);
+                        curInteractiveView.PointerUp(w.PointerInfo.Id, ct, lt, st);
                     }
                     // Leave walks from the focus itself upward and stops at the first
                     // non-interactive container.
-                    var c = curInteractiveView.GetContainerChain(null, true);
-                    foreach (var view in c)
+                    foreach (var view in curInteractiveView.GetContainerChain(null, true))
                     {
-                        var ii = view as IGFInteractiveView;
-                        if (ii == null)
+                        var interactiveView = view as IGFInteractiveView;
+                        if (interactiveView == null)
                         {
                             break;
                         }
-                        ii.PointerLeave((int)w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
-                        ct = ct.PointToContainer(ii);
-                        lt = lt.PointToContainer(ii);
-                        st = st.PointToContainer(ii);
+                        interactiveView.PointerLeave(w.PointerInfo.Id, ct, ct.Primary2DDirectionFrom(lt));
+                        ct = ct.PointToContainer(interactiveView);
+                        lt = lt.PointToContainer(interactiveView);
+                        st = st.PointToContainer(interactiveView);
                     }
                     w.PointerInfo.Focus = null;
                 }

@@ -321,12 +321,12 @@ namespace WELRANIA.GF.Common {
         public virtual void RestoreTransformState (object stateObject) {
             // The state is checked before ResetTransform, so an invalid object leaves the current
             // stack untouched.
-            var transformList = stateObject as List<GFTransform>;
-            if (transformList != null) {
+            var savedTransforms = stateObject as List<GFTransform>;
+            if (savedTransforms != null) {
                 ResetTransform ();
                 // Re-pushed bottom to top through PushTransform, so overrides apply each transform
                 // in its original order.
-                foreach (var transform in transformList) {
+                foreach (var transform in savedTransforms) {
                     PushTransform (transform);
                 }
             } else {

@@ -72,12 +72,12 @@ namespace WELRANIA.GF.Common
 			{
 				// The text area lies between the two square buttons. For example, with width 200
 				// and height 40 it spans x 40 to 160.
-				GFRect tr = new GFRect(Size.Height, 1, Size.Width - Size.Height * 2.0, Size.Height - 1.0);
-				int ti = dc.PushClip(tr);
+				GFRect textRect = new GFRect(Size.Height, 1, Size.Width - Size.Height * 2.0, Size.Height - 1.0);
+				int clipCount = dc.PushClip(textRect);
 				// Text size is half the area height plus one, times TextSizeScale. For example, a
 				// height of 39 gives 20.5.
-				dc.DrawTextCenter(this, tr, op.DisplayText, TextColor, (float)((tr.Height / 2.0 + 1.0) * TextSizeScale), TextFont, 0);
-				dc.PopTransform(ti);
+				dc.DrawTextCenter(this, textRect, op.DisplayText, TextColor, (float)((textRect.Height / 2.0 + 1.0) * TextSizeScale), TextFont, 0);
+				dc.PopTransform(clipCount);
 			}
 		}
 

@@ -618,7 +618,7 @@ namespace WELRANIA.GF.DataTypes
         // 叠加
         public static GFColor operator +(GFColor c1, GFColor c2)
         {
-            int ptr;
+            int channel;
             uint rslt = 0;
             double c2o = ((double)c2.A) / 255;
 
@@ -626,19 +626,19 @@ namespace WELRANIA.GF.DataTypes
 
             // Multiplying by c2o produces a double, and the int cast truncates it. The weighted
             // amount is therefore rounded down before it is added.
-            ptr = (int)(c1.B) + (int)(c2.B * c2o);
+            channel = (int)(c1.B) + (int)(c2.B * c2o);
             // Clamping is done in int before the shift, so a channel sum such as 300 saturates to
             // 255. Without the clamp it would spill into the next channel's byte.
-            if (ptr < 0x00) ptr = 0x00; else if (ptr > 0xff) ptr = 0xff;
-            rslt += (uint)(ptr << 16);
+            if (channel < 0x00) channel = 0x00; else if (channel > 0xff) channel = 0xff;
+            rslt += (uint)(channel << 16);
 
-            ptr = (int)(c1.G) + (int)(c2.G * c2o);
-            if (ptr < 0x00) ptr = 0x00; else if (ptr > 0xff) ptr = 0xff;
-            rslt += (uint)(ptr << 8);
+            channel = (int)(c1.G) + (int)(c2.G * c2o);
+            if (channel < 0x00) channel = 0x00; else if (channel > 0xff) channel = 0xff;
+            rslt += (uint)(channel << 8);
 
-            ptr = (int)(c1.R) + (int)(c2.R * c2o);
-            if (ptr < 0x00) ptr = 0x00; else if (ptr > 0xff) ptr = 0xff;
-            rslt += (uint)(ptr);
+            channel = (int)(c1.R) + (int)(c2.R * c2o);
+            if (channel < 0x00) channel = 0x00; else if (channel > 0xff) channel = 0xff;
+            rslt += (uint)(channel);
 
             return (GFColor)rslt; // 图层无透明度变化
         }
@@ -646,25 +646,25 @@ namespace WELRANIA.GF.DataTypes
         // 不支持颜色不透明度变化
         public static GFColor operator -(GFColor c1, GFColor c2)
         {
-            int ptr;
+            int channel;
             uint rslt = 0;
             double c2o = ((double)c2.A) / 255;
 
             rslt += (uint)c1.A << 24; // 图层无透明度变化
 
-            ptr = (int)(c1.B) - (int)(c2.B * c2o);
+            channel = (int)(c1.B) - (int)(c2.B * c2o);
             // In this operator only the lower bound can be reached, because the value is a byte
             // minus a non-negative amount.
-            if (ptr < 0x00) ptr = 0x00; else if (ptr > 0xff) ptr = 0xff;
-            rslt += (uint)(ptr << 16);
+            if (channel < 0x00) channel = 0x00; else if (channel > 0xff) channel = 0xff;
+            rslt += (uint)(channel << 16);
 
-            ptr = (int)(c1.G) - (int)(c2.G * c2o);
-            if (ptr < 0x00) ptr = 0x00; else if (ptr > 0xff) ptr = 0xff;
-            rslt += (uint)(ptr << 8);
+            channel = (int)(c1.G) - (int)(c2.G * c2o);
+            if (channel < 0x00) channel = 0x00; else if (channel > 0xff) channel = 0xff;
+            rslt += (uint)(channel << 8);
 
-            ptr = (int)(c1.R) - (int)(c2.R * c2o);
-            if (ptr < 0x00) ptr = 0x00; else if (ptr > 0xff) ptr = 0xff;
-            rslt += (uint)(ptr);
+            channel = (int)(c1.R) - (int)(c2.R * c2o);
+            if (channel < 0x00) channel = 0x00; else if (channel > 0xff) channel = 0xff;
+            rslt += (uint)(channel);
 
             return (GFColor)rslt; // 图层无透明度变化
         }

@@ -75,7 +75,7 @@ namespace WELRANIA.GF.DataTypes
             // Shifts the axis pair down to bits 0-1 and masks it. For example, DownLeft
             // (0b00001001) with Y gives 0b10, which is Negative, and with X gives 0b01, which is
             // Positive.
-            get { return (DimensionValue)((byte)((byte)DirectionValue >> ((byte)d * 2)) & 0b00000011); }
+            get { return (DimensionValue)((byte)(DirectionValue >> ((byte)d * 2)) & 0b00000011); }
         }
 
         public static implicit operator GFDirection(byte value)

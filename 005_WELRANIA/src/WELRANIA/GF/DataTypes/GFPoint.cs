@@ -158,10 +158,9 @@ namespace WELRANIA.GF.DataTypes
         {
             if (degree != 0)
             {
-                // Degrees are converted to radians before rotating. The variable is named radius
-                // but holds an angle.
-                double radius = Math.PI * degree / 180;
-                RotateRadius(center, radius);
+                // Degrees are converted to radians before rotating.
+                double radians = Math.PI * degree / 180;
+                RotateRadius(center, radians);
             }
         }
 

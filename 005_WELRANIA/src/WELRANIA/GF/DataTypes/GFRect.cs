@@ -274,11 +274,11 @@ namespace WELRANIA.GF.DataTypes
 
             // The min/max box only serves to take the midpoint of the diagonal; it gives the same
             // point as (p1 + pp) / 2.
-            var ccx = Math.Min(p1.X, pp.X);
-            var ccy = Math.Min(p1.Y, pp.Y);
-            var cxx = Math.Max(p1.X, pp.X);
-            var cxy = Math.Max(p1.Y, pp.Y);
-            var cp = new GFPoint(ccx + (cxx - ccx) / 2.0, ccy + (cxy - ccy) / 2.0);
+            var minX = Math.Min(p1.X, pp.X);
+            var minY = Math.Min(p1.Y, pp.Y);
+            var maxX = Math.Max(p1.X, pp.X);
+            var maxY = Math.Max(p1.Y, pp.Y);
+            var cp = new GFPoint(minX + (maxX - minX) / 2.0, minY + (maxY - minY) / 2.0);
 
             // The centre is invariant under rotation, so the unrotated top-left is the centre
             // minus half the size.
@@ -306,11 +306,11 @@ namespace WELRANIA.GF.DataTypes
             );
             var pp = p2.CalcOffset(ay.X - px.X, ay.Y - px.Y);
 
-            var ccx = Math.Min(px.X, pp.X);
-            var ccy = Math.Min(px.Y, pp.Y);
-            var cxx = Math.Max(px.X, pp.X);
-            var cxy = Math.Max(px.Y, pp.Y);
-            var cp = new GFPoint(ccx + (cxx - ccx) / 2.0, ccy + (cxy - ccy) / 2.0);
+            var minX = Math.Min(px.X, pp.X);
+            var minY = Math.Min(px.Y, pp.Y);
+            var maxX = Math.Max(px.X, pp.X);
+            var maxY = Math.Max(px.Y, pp.Y);
+            var cp = new GFPoint(minX + (maxX - minX) / 2.0, minY + (maxY - minY) / 2.0);
 
             this.Position = new GFPoint(
                 cp.X - this.Size.Width / 2.0,
@@ -336,11 +336,11 @@ namespace WELRANIA.GF.DataTypes
             );
             var pp = px.CalcOffset(ay.X - p3.X, ay.Y - p3.Y);
 
-            var ccx = Math.Min(pp.X, p3.X);
-            var ccy = Math.Min(pp.Y, p3.Y);
-            var cxx = Math.Max(pp.X, p3.X);
-            var cxy = Math.Max(pp.Y, p3.Y);
-            var cp = new GFPoint(ccx + (cxx - ccx) / 2.0, ccy + (cxy - ccy) / 2.0);
+            var minX = Math.Min(pp.X, p3.X);
+            var minY = Math.Min(pp.Y, p3.Y);
+            var maxX = Math.Max(pp.X, p3.X);
+            var maxY = Math.Max(pp.Y, p3.Y);
+            var cp = new GFPoint(minX + (maxX - minX) / 2.0, minY + (maxY - minY) / 2.0);
 
             this.Position = new GFPoint(
                 cp.X - this.Size.Width / 2.0,
@@ -365,11 +365,11 @@ namespace WELRANIA.GF.DataTypes
             );
             var pp = ay.CalcOffset(p4.X - px.X, p4.Y - px.Y);
 
-            var ccx = Math.Min(px.X, pp.X);
-            var ccy = Math.Min(px.Y, pp.Y);
-            var cxx = Math.Max(px.X, pp.X);
-            var cxy = Math.Max(px.Y, pp.Y);
-            var cp = new GFPoint(ccx + (cxx - ccx) / 2.0, ccy + (cxy - ccy) / 2.0);
+            var minX = Math.Min(px.X, pp.X);
+            var minY = Math.Min(px.Y, pp.Y);
+            var maxX = Math.Max(px.X, pp.X);
+            var maxY = Math.Max(px.Y, pp.Y);
+            var cp = new GFPoint(minX + (maxX - minX) / 2.0, minY + (maxY - minY) / 2.0);
 
             this.Position = new GFPoint(
                 cp.X - this.Size.Width / 2.0,

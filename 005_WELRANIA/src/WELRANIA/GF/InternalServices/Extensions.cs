@@ -192,17 +192,17 @@ namespace WELRANIA.GF.InternalServices
 		/// </summary>
 		public static GFSize GetTotalScale(this IGFView view, IGFView root = null)
 		{
-			var z = new GFSize(1, 1);
+			var totalScale = new GFSize(1, 1);
 			while (view != null)
 			{
-				z = z.CalcScale(view.Scale.Width, view.Scale.Height);
+				totalScale = totalScale.CalcScale(view.Scale.Width, view.Scale.Height);
 				if (view == root)
 					break;
 
 				view = view.Container;
 			}
 
-			return z;
+			return totalScale;
 		}
 
 		public static double GetTotalOpacity(this IGFView view, IGFView root = null)
@@ -227,7 +227,7 @@ namespace WELRANIA.GF.InternalServices
 
 		public static GFRect ToRect(this GFPoint p, double r = 0)
 		{
-			return new GFRect(p, new GFSize(0, 0), r);
+			return new GFRect(p, GFSize.Empty, r);
 		}
 
 		public static GFRect GetViewOriginalRect(this IGFView view)
@@ -290,7 +290,7 @@ namespace WELRANIA.GF.InternalServices
 
 			// A zero-size rect lets a point use the rect mapping; the view's rotation is used as
 			// the starting rotation.
-			var q = new GFRect(p, new GFSize(0, 0), view.Rect.Rotation);
+			var q = new GFRect(p, GFSize.Empty, view.Rect.Rotation);
 			return view.RectToContainer(q).P1;
 		}
 
@@ -338,7 +338,7 @@ namespace WELRANIA.GF.InternalServices
 			if (p.IsInvalid())
 				return GFPoint.Invalid;
 
-			var q = new GFRect(p, new GFSize(0, 0), view.Rect.Rotation);
+			var q = new GFRect(p, GFSize.Empty, view.Rect.Rotation);
 			return view.RectFromContainer(q).P1;
 		}
 
@@ -384,13 +384,13 @@ namespace WELRANIA.GF.InternalServices
 
 		public static GFPoint PointToRoot(this IGFView view, GFPoint p, IGFView root = null)
 		{
-			var q = new GFRect(p, new GFSize(0, 0), view.Rect.Rotation);
+			var q = new GFRect(p, GFSize.Empty, view.Rect.Rotation);
 			return view.RectToRoot(q, root).Position;
 		}
 
 		public static GFPoint PointToScreen(this IGFView view, GFPoint p)
 		{
-			var q = new GFRect(p, new GFSize(0, 0), view.Rect.Rotation);
+			var q = new GFRect(p, GFSize.Empty, view.Rect.Rotation);
 			return view.RectToScreen(q).Position;
 		}
 
@@ -419,7 +419,7 @@ namespace WELRANIA.GF.InternalServices
 
 		public static GFPoint PointFromRoot(this IGFView view, GFPoint p, IGFView root = null)
 		{
-			var q = new GFRect(p, new GFSize(0, 0), view.Rect.Rotation);
+			var q = new GFRect(p, GFSize.Empty, view.Rect.Rotation);
 			return view.RectFromRoot(q, root).Position;
 		}
 
@@ -493,8 +493,7 @@ namespace WELRANIA.GF.InternalServices
 				}
 			}
 
-			var result = q.ReadOnlyWrapper;
-			return result;
+			return q.ReadOnlyWrapper;
 		}
 
 		public static T GetFirstContainerWithType<T>(this IGFView view) where T : IGFView

@@ -264,8 +264,7 @@ namespace WELRANIA.GF.InternalServices
 				});
 			}
 
-			var r = result.ReadOnlyWrapper;
-			return r;
+			return result.ReadOnlyWrapper;
 		}
 
 		public static IList<GFMessageReturnValue> SendMessage(this IGFView target, IGFMessage msg)
@@ -300,8 +299,7 @@ namespace WELRANIA.GF.InternalServices
 					result.AddRange(l);
 			}
 
-			var r = result.ReadOnlyWrapper;
-			return r;
+			return result.ReadOnlyWrapper;
 		}
 	}
 }
