@@ -106,7 +106,7 @@ namespace WELRANIA.Utils
 		{
 			// Reads stop at Length, not maxLength; at or past the end this returns 0.
 			int countToWrite = (length-position);
-			int countWritten = (countToWrite < count ? (int)countToWrite : count);
+			int countWritten = (countToWrite < count ? countToWrite : count);
 			
 			if (countWritten > 0)
 			{

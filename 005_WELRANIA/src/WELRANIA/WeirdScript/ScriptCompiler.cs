@@ -27,8 +27,7 @@ namespace WELRANIA.WeirdScript {
                 StringListBuilder sl;
                 CompileTimeVariableTable globalTable;
                 IList<CompiledFuntion> compiledFunctions = CompileFunctionList(functionList, out sl, out globalTable);
-                byte[] ret = AssembleWholeScript(compiledFunctions, sl, globalTable);
-                return ret;
+                return AssembleWholeScript(compiledFunctions, sl, globalTable);
             } catch (Exception ex) {
                 throw new CompileError(ex.Message, ex);
             }
@@ -97,13 +96,13 @@ namespace WELRANIA.WeirdScript {
             ret.Add(fDummy); // Emit dummy function
             HashSet<string> funcNames = new HashSet<string>();
             int funcStartIndex = -1;
-            // The loop runs one extra step with opcode 0 so the last open function gets closed.
+            // The loop runs one extra step with ID_CODE_END so the last open function gets closed.
             for (int i = 0; i < decoded.Count + 1; i++) {
-                byte thisTokenCommand = i == decoded.Count ? (byte)0 : decoded[i].Prefix.OpCode;
+                byte thisTokenCommand = i == decoded.Count ? TokenPrefix.ID_CODE_END : decoded[i].Prefix.OpCode;
                 if (funcStartIndex >= 0) {
-                    // A function runs until the next definition (255) or the end; a closing 255
+                    // A function runs until the next definition or the end; a closing definition
                     // also opens the next function because funcStartIndex moves to it.
-                    if (thisTokenCommand == 0 || thisTokenCommand == 255) {
+                    if (thisTokenCommand == TokenPrefix.ID_CODE_END || thisTokenCommand == TokenPrefix.ID_FUNC_ENTRY) {
                         // End of the last function.
                         DecodedToken dt = decoded[funcStartIndex];
                         // The definition text is "name:param1:param2", so the first part is the
@@ -120,7 +119,7 @@ namespace WELRANIA.WeirdScript {
                     }
                 } else {
                     switch (thisTokenCommand) {
-                        case 255: // Function defination
+                        case TokenPrefix.ID_FUNC_ENTRY:
                             funcStartIndex = i;
                             break;
                         default:
@@ -153,8 +152,8 @@ namespace WELRANIA.WeirdScript {
                         }
                         if (!allowFunctionDefine) {
                             // Function definitions are allowed only at the top level; inside code
-                            // blocks, opcodes 255 and 254 are rejected.
-                            if (def.OpCode == 255 || def.OpCode == 254) { throw new Exception("Function definination found but not allowed."); }
+                            // blocks, function entries and name aliases are rejected.
+                            if (def.OpCode == TokenPrefix.ID_FUNC_ENTRY || def.OpCode == TokenPrefix.ID_NAME_ALIAS) { throw new Exception("Function definination found but not allowed."); }
                         }
                         if (!def.RequireCodeBlock) {
                             #region Single line command

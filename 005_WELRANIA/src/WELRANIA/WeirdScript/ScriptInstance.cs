@@ -102,8 +102,7 @@ namespace WELRANIA.WeirdScript
                 {
                     case OpCode.Literal:
                         {
-                            object val = ReadLiteral(br);
-                            stack.Push(val);
+                            stack.Push(ReadLiteral(br));
                             break;
                         }
                     case OpCode.Add:
@@ -623,9 +622,9 @@ namespace WELRANIA.WeirdScript
 
         private unsafe HSVariable* GetPointerToIndex(ushort index, RuntimeVariableTable localTable, RuntimeVariableTable globalTable)
         {
-            if (index >= 50000)
+            if (index >= CompileTimeVariableTable.GLOBAL_VAR_STARTING_INDEX)
             {
-                index -= 50000;
+                index -= CompileTimeVariableTable.GLOBAL_VAR_STARTING_INDEX;
                 return globalTable.GetPointerToIndex(index);
             }
             else
@@ -764,8 +763,7 @@ namespace WELRANIA.WeirdScript
             PropertyInfo prop = type.GetRuntimeProperty(propertyName);
             if (prop != null)
             {
-                object value = prop.GetValue(null);
-                return value;
+                return prop.GetValue(null);
             }
             else
             {
@@ -784,8 +782,7 @@ namespace WELRANIA.WeirdScript
             FieldInfo field = type.GetRuntimeField(fieldName);
             if (field != null)
             {
-                object value = field.GetValue(null);
-                return value;
+                return field.GetValue(null);
             }
             else
             {
@@ -800,8 +797,7 @@ namespace WELRANIA.WeirdScript
             PropertyInfo prop = type.GetRuntimeProperty(propertyName);
             if (prop != null)
             {
-                object value = prop.GetValue(o);
-                return value;
+                return prop.GetValue(o);
             }
             else
             {
@@ -814,8 +810,7 @@ namespace WELRANIA.WeirdScript
             FieldInfo field = type.GetRuntimeField(fieldName);
             if (field != null)
             {
-                object value = field.GetValue(o);
-                return value;
+                return field.GetValue(o);
             }
             else
             {
@@ -1155,10 +1150,10 @@ namespace WELRANIA.WeirdScript
                 return t;
             }
 
-            IRDNTTypeResolver ptr = TypeResolver;
-            if (ptr != null)
+            IRDNTTypeResolver resolver = TypeResolver;
+            if (resolver != null)
             {
-                t = ptr.Resolve(assemblyResolveName);
+                t = resolver.Resolve(assemblyResolveName);
             }
 
             if (t == null)
@@ -1277,17 +1272,17 @@ namespace WELRANIA.WeirdScript
             for (int i = 0; i < funcCnt; i++)
             {
                 string name = stringList[br.ReadInt32()];
-                ushort cnt = br.ReadUInt16();
+                ushort varCount = br.ReadUInt16();
                 byte argCnt = br.ReadByte();
-                ushort[] args = new ushort[argCnt];
+                ushort[] indexes = new ushort[argCnt];
                 for (int j = 0; j < argCnt; j++)
                 {
-                    args[j] = br.ReadUInt16();
+                    indexes[j] = br.ReadUInt16();
                 }
                 int len = br.ReadInt32();
                 byte[] code = br.ReadBytes(len);
 
-                functionTable.Add(name, new RuntimeFunction(name, args, code, cnt));
+                functionTable.Add(name, new RuntimeFunction(name, indexes, code, varCount));
             }
         }
 

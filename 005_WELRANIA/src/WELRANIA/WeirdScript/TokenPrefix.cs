@@ -87,8 +87,8 @@ namespace WELRANIA.WeirdScript
 
         // Multi-character prefixes listed first
         internal static TokenPrefix[] AllPrefixes = new TokenPrefix[] {
-            new TokenPrefix() { Symbol = "@", OpName = "FUNC_ENTRY", OpCode = 0xFF },
-            new TokenPrefix() { Symbol = "`", OpName = "NAME_ALIAS", OpCode = 0xFE },
+            new TokenPrefix() { Symbol = "@", OpName = "FUNC_ENTRY", OpCode = ID_FUNC_ENTRY },
+            new TokenPrefix() { Symbol = "`", OpName = "NAME_ALIAS", OpCode = ID_NAME_ALIAS },
             new TokenPrefix() { Symbol = "]$$^", OpName = "STORE_STATIC_PROPERTY_AND_POP", OpCode = OP_STORE_STATIC_PROPERTY_AND_POP },
             new TokenPrefix() { Symbol = "]$%^", OpName = "STORE_STATIC_FIELD_AND_POP", OpCode = OP_STORE_STATIC_FIELD_AND_POP },
             new TokenPrefix() { Symbol = "]&^", OpName = "STORE_INDIRECT_AND_POP", OpCode = OP_STORE_INDIRECT_AND_POP },
@@ -257,7 +257,7 @@ namespace WELRANIA.WeirdScript
                         var addr = GetOrCreateIndexForVariable(this.Remaining, localTable, globalTable);
                         // Variable slots are written as 16-bit indexes, which caps each table at
                         // 65536 variables.
-                        bw.Write((UInt16)(addr));
+                        bw.Write(addr);
                         break;
                     }
                 case TokenPrefix.OP_CALL_INSTANCE:
@@ -377,8 +377,8 @@ namespace WELRANIA.WeirdScript
                         bw.Write(argc);     // Byte, arg count
 
                         // NEW_OBJ Opcode is expecting a raw class name
-                        var icalls = sl.GetOrCreateEntryForString((sl.GetAlias(parts[0])).Replace(':', '.').Replace('@', ','));
-                        bw.Write(icalls);
+                        var typeNameIndex = sl.GetOrCreateEntryForString((sl.GetAlias(parts[0])).Replace(':', '.').Replace('@', ','));
+                        bw.Write(typeNameIndex);
 
                         break;
                     }
@@ -395,7 +395,7 @@ namespace WELRANIA.WeirdScript
                         bw.Write((byte)ptrType);
 
                         ushort vaddr = GetOrCreateIndexForVariable(parts[1], localTable, globalTable);
-                        bw.Write((UInt16)vaddr);
+                        bw.Write(vaddr);
                         break;
                     }
                 case TokenPrefix.OP_LOAD_PROPERTY:
@@ -547,7 +547,7 @@ namespace WELRANIA.WeirdScript
                 {
                     case "t":
                         bw.Write((byte)HSVariable.HSVType.Bool);
-                        bw.Write((bool)true);
+                        bw.Write(true);
                         resolved = true;
                         break;
                     case "n":
@@ -556,7 +556,7 @@ namespace WELRANIA.WeirdScript
                         break;
                     case "f":
                         bw.Write((byte)HSVariable.HSVType.Bool);
-                        bw.Write((bool)false);
+                        bw.Write(false);
                         resolved = true;
                         break;
                 }

@@ -43,10 +43,10 @@ namespace WELRANIA.Utils.Extensions
                 s.Capacity *= 2;
             }
 
-            (s as Stream).Position += size;
+            s.Position += size;
             if (s.Length < s.Position)
             {
-                (s as Stream).SetLength(s.Position);
+                s.SetLength(s.Position);
             }
             // The position has already moved forward, so the write goes back size bytes to where
             // the value starts.
