@@ -35,11 +35,11 @@ namespace WELRANIA.AutoUpdater
 			}
 
 			// get remote file list
-			string url2 = $"{FixUrl(server)}/{remoteFileListPath}";
+			string remoteListUrl = $"{FixUrl(server)}/{remoteFileListPath}";
 
 			try
 			{
-				Stream str = GetData(url2);
+				Stream str = GetData(remoteListUrl);
 				using (MemoryStream ms = new MemoryStream())
 				{
 					str.CopyTo(ms);
@@ -71,13 +71,12 @@ namespace WELRANIA.AutoUpdater
 		private Stream GetData(string url)
 		{
 			// request http data
-			WebRequest wq = WebRequest.Create(url);
-			wq.Timeout = 10000;
-			wq.Method = "GET";
-			WebResponse wp = wq.GetResponse();
-			Stream stream = wp.GetResponseStream();
+			WebRequest request = WebRequest.Create(url);
+			request.Timeout = 10000;
+			request.Method = "GET";
+			WebResponse response = request.GetResponse();
 			
-			return stream;
+			return response.GetResponseStream();
 		}
 		private async Task<Stream> GetDataAsync(string url)
 		{
@@ -86,8 +85,7 @@ namespace WELRANIA.AutoUpdater
 			request.Timeout = 10000;
 			request.Method = "GET";
 			var response = await request.GetResponseAsync();
-			var stream = response.GetResponseStream();
-			return stream;
+			return response.GetResponseStream();
 		}
 
 		private volatile bool cancelUpdate = false;
@@ -139,18 +137,17 @@ namespace WELRANIA.AutoUpdater
 					return false;
 				}
 
-				FileItem local1;
-				local.FileMap.TryGetValue(item.RelativePath, out local1);
+				FileItem localItem;
+				local.FileMap.TryGetValue(item.RelativePath, out localItem);
 
-				if (local1 != null && string.IsNullOrEmpty(local1.Hash) && string.IsNullOrEmpty(item.Hash))
+				if (localItem != null && string.IsNullOrEmpty(localItem.Hash) && string.IsNullOrEmpty(item.Hash))
 					continue;
-				if (local1 == null && string.IsNullOrEmpty(item.Hash))
+				if (localItem == null && string.IsNullOrEmpty(item.Hash))
 					continue;
 
-				if (local1 == null || local1.Hash != item.Hash)// check if we need to overwrite file
+				if (localItem == null || localItem.Hash != item.Hash)// check if we need to overwrite file
 				{
-					var item1 = new DownloadedFileItem(item);
-					downList.Add(item1);
+					downList.Add(new DownloadedFileItem(item));
 				}
 			}
 
@@ -319,9 +316,9 @@ namespace WELRANIA.AutoUpdater
 
 				if (local == null || local.Hash != item.Hash)// check if we need to overwrite file
 				{
-					var item1 = new DownloadedFileItem(item);
-					item1.TempFilePath = GetLocalFileForLink(downloadBasePath, item1.RemoteFileUrl(url));
-					allItems.Add(item1);
+					var downloadItem = new DownloadedFileItem(item);
+					downloadItem.TempFilePath = GetLocalFileForLink(downloadBasePath, downloadItem.RemoteFileUrl(url));
+					allItems.Add(downloadItem);
 				}
 			}
 
@@ -552,9 +549,9 @@ namespace WELRANIA.AutoUpdater
 		{
 			using (SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider())
 			{
-				string localHash =
+				string urlHash =
 					BitConverter.ToString(sha1.ComputeHash(System.Text.Encoding.Unicode.GetBytes(url))).Replace("-", String.Empty);
-				return Path.Combine(downloadBasePath, "WELRANIAAutoUpdater", "TEMP", localHash);
+				return Path.Combine(downloadBasePath, "WELRANIAAutoUpdater", "TEMP", urlHash);
 			}
 		}
 

@@ -44,12 +44,12 @@ namespace net.draleto.HUpdate
 				System.Net.WebRequest request = System.Net.WebRequest.Create(url);
 				request.Timeout = 5000;
 				request.Method = "GET";
-				var webRet = request.GetResponse();
-				var reader = webRet.GetResponseStream();
+				var response = request.GetResponse();
+				var responseStream = response.GetResponseStream();
 
 				using (MemoryStream fileData = new MemoryStream())
 				{
-					reader.CopyTo(fileData);
+					responseStream.CopyTo(fileData);
 					fileData.Seek(0, SeekOrigin.Begin);
 
 					var remoteList = UpdateFileListReader.LoadStream(fileData);
