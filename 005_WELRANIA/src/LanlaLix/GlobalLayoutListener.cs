@@ -63,9 +63,7 @@ namespace LanlaLix
         {
             Android.Graphics.Rect r = new Android.Graphics.Rect();
             _child.GetWindowVisibleDisplayFrame(r);
-            int result = (r.Bottom - r.Top);
-
-            return result;
+            return r.Bottom - r.Top;
         }
     }
 }

@@ -231,25 +231,24 @@ namespace LanlaLix
             bool result = false;
             if (window != null)
             {
-                var clazz = (global::Java.Lang.Object)window;
-                var CLASS = clazz.Class;
+                var windowClass = window.Class;
                 try
                 {
                     int darkModeFlag = 0;
                     Java.Lang.Class layoutParams = Java.Lang.Class.ForName("android.view.MiuiWindowManager$LayoutParams");
                     var field = layoutParams.GetField("EXTRA_FLAG_STATUS_BAR_DARK_MODE");
                     darkModeFlag = field.GetInt(layoutParams);
-                    var extraFlagField = CLASS.GetMethod("setExtraFlags", new[] {
+                    var setExtraFlagsMethod = windowClass.GetMethod("setExtraFlags", new[] {
                         Java.Lang.Integer.Type,
                         Java.Lang.Integer.Type
                     });
                     if (dark)
                     {
-                        extraFlagField.Invoke(window, new Java.Lang.Object[] { darkModeFlag, darkModeFlag });
+                        setExtraFlagsMethod.Invoke(window, new Java.Lang.Object[] { darkModeFlag, darkModeFlag });
                     }
                     else
                     {
-                        extraFlagField.Invoke(window, new Java.Lang.Object[] { 0, darkModeFlag });
+                        setExtraFlagsMethod.Invoke(window, new Java.Lang.Object[] { 0, darkModeFlag });
                     }
                     result = true;
                 }

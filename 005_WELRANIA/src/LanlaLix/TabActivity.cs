@@ -91,11 +91,11 @@ namespace LanlaLix
             for (var i = 0; i < _tabHost.TabWidget.TabCount; i++)
             {
                 var tabView = _tabHost.TabWidget.GetChildAt(i);
-                int ii = i;
+                int tabIndex = i;
                 tabView.Click += (s, e) =>
                 {
-                    NextIndex = ii;
-                    _tabHost.CurrentTab = ii;
+                    NextIndex = tabIndex;
+                    _tabHost.CurrentTab = tabIndex;
                 };
             }
         }

@@ -124,7 +124,7 @@ namespace LanlaLix
 						req.Transaction = BuildTransaction("webpage");
 						req.Message = msg;
 						req.Scene = SendMessageToWX.Req.WXSceneSession;
-						bool flag = _weChatApi.SendReq(req);
+						_weChatApi.SendReq(req);
 					}
 				});
 			}
@@ -176,7 +176,7 @@ namespace LanlaLix
 						req.Transaction = BuildTransaction("webpage");
 						req.Message = msg;
 						req.Scene = SendMessageToWX.Req.WXSceneTimeline;
-						bool flag = _weChatApi.SendReq(req);
+						_weChatApi.SendReq(req);
 					}
 				});
 			}
@@ -227,7 +227,7 @@ namespace LanlaLix
 						req.Transaction = BuildTransaction("webpage");
 						req.Message = msg;
 						req.Scene = SendMessageToWX.Req.WXSceneFavorite;
-						bool flag = _weChatApi.SendReq(req);
+						_weChatApi.SendReq(req);
 					}
 				});
 			}

@@ -303,9 +303,9 @@ namespace LanlaLix
                                 System.IO.Directory.CreateDirectory(path);
                             var filePath = System.IO.Path.Combine(path, $"{hashMd5}.jpg");
                             var request = WebRequest.Create(image);
-                            System.IO.Stream output = request.GetResponse().GetResponseStream();
+                            System.IO.Stream responseStream = request.GetResponse().GetResponseStream();
                             FileStream file = new FileStream(filePath, FileMode.Create);
-                            output.CopyTo(file);
+                            responseStream.CopyTo(file);
                             file.Flush();
                             file.Close();
 
@@ -405,8 +405,8 @@ namespace LanlaLix
                         try
                         {
                             var response = LoadRemoteUrl(image);
-                            var output = response.GetResponseStream();
-                            output.CopyTo(stream);
+                            var responseStream = response.GetResponseStream();
+                            responseStream.CopyTo(stream);
                             stream.Position = 0;
 
                             var bitmap = BitmapFactory.DecodeStream(stream);
@@ -790,9 +790,9 @@ namespace LanlaLix
                     var flags = (StatusBarVisibility)(SystemUiFlags.HideNavigation | SystemUiFlags.Fullscreen | SystemUiFlags.LayoutHideNavigation | SystemUiFlags.ImmersiveSticky | SystemUiFlags.LayoutStable | SystemUiFlags.LayoutFullscreen);
                     // The immersive flags are ORed into the current visibility, so existing flags
                     // such as the light status bar are kept.
-                    int visibility = (int)((StatusBarVisibility)activity.Window.DecorView.SystemUiVisibility | flags); 
+                    int visibility = (int)(activity.Window.DecorView.SystemUiVisibility | flags); 
                     activity.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)visibility;
-                    ((Activity)_activity).RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
+                    activity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
                 }
             }));
         }
@@ -893,8 +893,8 @@ namespace LanlaLix
                 var list = new JArray();
                 for (int i = 0; i < size; i++)
                 {
-                    var groupInfo = messages.Get(i).JavaCast<V2TIMMessage>();
-                    var message = SerializeMessage(groupInfo);
+                    var timMessage = messages.Get(i).JavaCast<V2TIMMessage>();
+                    var message = SerializeMessage(timMessage);
                     if (message != null)
                         list.Add(message);
                 }
@@ -922,8 +922,8 @@ namespace LanlaLix
                 var list = new JArray();
                 for (int i = 0; i < size; i++)
                 {
-                    var groupInfo = messages.Get(i).JavaCast<V2TIMMessage>();
-                    var message = SerializeMessage(groupInfo);
+                    var timMessage = messages.Get(i).JavaCast<V2TIMMessage>();
+                    var message = SerializeMessage(timMessage);
                     if (message != null)
                         list.Add(message);
                 }
@@ -1158,9 +1158,7 @@ namespace LanlaLix
             }
             else
             {
-                var result = p0.ToString();
-
-                var obj = (JObject)JsonConvert.DeserializeObject(result);
+                var obj = (JObject)JsonConvert.DeserializeObject(p0.ToString());
                 if (obj != null && obj["access_token"] != null)
                 {
                     var accessToken = obj["access_token"].ToString();
@@ -1302,7 +1300,7 @@ namespace LanlaLix
                 {
                     Activity activity = _activity as Activity;
                     if (activity != null)
-                        _lastY -= WindowUtility.GetStatusBarHeight((Activity)activity);
+                        _lastY -= WindowUtility.GetStatusBarHeight(activity);
                 }
                 _lastWidth = (int)Math.Round(width * androidScreenDensity);
                 _lastHeight = (int)Math.Round(height * androidScreenDensity);
@@ -1329,14 +1327,14 @@ namespace LanlaLix
         private async void SignalingStart(string sdp)
         {
             Org.Json.JSONObject jsonObject = new Org.Json.JSONObject();
-            Org.Json.JSONObject lsdp = new Org.Json.JSONObject();
+            Org.Json.JSONObject localSdp = new Org.Json.JSONObject();
 
             // The session id is the current tick count, so two offers created within the same tick
             // get the same id.
             string id = DateTime.Now.Ticks.ToString();
-            lsdp.Put("sdp", sdp);
-            lsdp.Put("type", "offer");
-            jsonObject.Put("localsdp", lsdp);
+            localSdp.Put("sdp", sdp);
+            localSdp.Put("type", "offer");
+            jsonObject.Put("localsdp", localSdp);
             jsonObject.Put("sessionid", id);
             jsonObject.Put("clientinfo", "Breeze.Android");
             jsonObject.Put("streamurl", _livingParameters.StreamUrl);
@@ -1349,14 +1347,14 @@ namespace LanlaLix
                 // The server signature is kept because SignalingStop must send it back to end this
                 // same session. Each new offer overwrites it.
                 _serverSignature = json.GetString("svrsig");
-                var rsdp = new Org.Json.JSONObject(json.GetString("remotesdp"));
-                var type = rsdp.GetString("type");
-                var sdp2 = rsdp.GetString("sdp");
+                var remoteSdp = new Org.Json.JSONObject(json.GetString("remotesdp"));
+                var type = remoteSdp.GetString("type");
+                var remoteSdpText = remoteSdp.GetString("sdp");
                 // The remote SDP is applied only for a zero error code, an "answer" type and a
                 // non-empty SDP. Any other reply leaves the player without a remote description.
-                if (errcode == 0 && type == "answer" && sdp2.Length > 0)
+                if (errcode == 0 && type == "answer" && remoteSdpText.Length > 0)
                 {
-                    _livingVideoView.SetRemoteSDP(sdp2);
+                    _livingVideoView.SetRemoteSDP(remoteSdpText);
                 }
             }
         }

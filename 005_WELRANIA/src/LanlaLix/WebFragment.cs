@@ -139,12 +139,12 @@ namespace LanlaLix
                 _listener = new GlobalLayoutListener(_webView);
                 _listener.TabBarHeight = 107;
                 _webView.ViewTreeObserver.AddOnGlobalLayoutListener(_listener);
-                string str_cachePath = Activity.ApplicationContext.CacheDir.AbsolutePath;
+                string cachePath = Activity.ApplicationContext.CacheDir.AbsolutePath;
 
                 _webView.Settings.JavaScriptEnabled = true;
                 _webView.Settings.DomStorageEnabled = true;
                 _webView.Settings.DatabaseEnabled = true;
-                _webView.Settings.DatabasePath = str_cachePath;
+                _webView.Settings.DatabasePath = cachePath;
                 _webView.Settings.BuiltInZoomControls = false;
                 _webView.Settings.MediaPlaybackRequiresUserGesture = false;
                 _webView.OverScrollMode = OverScrollMode.Never;

@@ -256,14 +256,14 @@ namespace LanlaLix
                     var layoutParams = Java.Lang.Class.ForName("android.view.MiuiWindowManager$LayoutParams");
                     var field = layoutParams.GetField("EXTRA_FLAG_STATUS_BAR_DARK_MODE");
                     darkModeFlag = field.GetInt(layoutParams);
-                    Java.Lang.Reflect.Method extraFlagField = clazz.GetMethod("setExtraFlags", Java.Lang.Integer.Type, Java.Lang.Integer.Type);
+                    Java.Lang.Reflect.Method setExtraFlagsMethod = clazz.GetMethod("setExtraFlags", Java.Lang.Integer.Type, Java.Lang.Integer.Type);
                     if (dark)
                     {
-                        extraFlagField.Invoke(window, darkModeFlag, darkModeFlag);//状态栏透明且黑色字体
+                        setExtraFlagsMethod.Invoke(window, darkModeFlag, darkModeFlag);//状态栏透明且黑色字体
                     }
                     else
                     {
-                        extraFlagField.Invoke(window, 0, darkModeFlag);//清除黑色字体
+                        setExtraFlagsMethod.Invoke(window, 0, darkModeFlag);//清除黑色字体
                     }
                     result = true;
                 }
@@ -411,21 +411,21 @@ namespace LanlaLix
 
         public void SetToolbarColor(string color)
         {
-            Color xcolor = Color.White;
+            Color backColor = Color.White;
             try
             {
                 if (!string.IsNullOrEmpty(color))
-                    xcolor = Color.ParseColor(color);
+                    backColor = Color.ParseColor(color);
             }
             catch (Exception)
             {
-                xcolor = Color.ParseColor("#000000");
+                backColor = Color.ParseColor("#000000");
             }
-            _toolbar.SetBackgroundColor(xcolor);
-            _root.SetBackgroundColor(xcolor);
-            Window.SetStatusBarColor(xcolor);
-            Window.SetNavigationBarColor(xcolor);
-            BackgroundColor = xcolor;
+            _toolbar.SetBackgroundColor(backColor);
+            _root.SetBackgroundColor(backColor);
+            Window.SetStatusBarColor(backColor);
+            Window.SetNavigationBarColor(backColor);
+            BackgroundColor = backColor;
         }
 
         public void ShowToolbar()
@@ -446,7 +446,7 @@ namespace LanlaLix
         {
             if (_webView != null)
             {
-                var view = (_webView as ViewGroup).GetChildAt(0);
+                var view = _webView.GetChildAt(0);
                 _webView.ChildViewAdded += (s, e) => {
                     var viewGroup = e.Child as ViewGroup;
                     if (viewGroup != null && e.Child.Id == 53)
@@ -694,18 +694,18 @@ namespace LanlaLix
 
         public void RunJavascript(string action, JavascriptResultHandler handler)
         {
-            X5JavascriptCallback val = null;
+            X5JavascriptCallback callback = null;
             if (handler != null)
             {
-                val = new X5JavascriptCallback();
-                val.OnValueReceived += v =>
+                callback = new X5JavascriptCallback();
+                callback.OnValueReceived += v =>
                 {
                     handler?.Invoke(v.ToString());
                 };
             }
             if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
             {
-                _webView.EvaluateJavascript(action, val);
+                _webView.EvaluateJavascript(action, callback);
             }
             else
             {

@@ -158,8 +158,7 @@ namespace LanlaLix
                 _handler = new WebEventHandler(_webView, this);
 
                 var client = new X5HybridWebViewClient(_handler);
-                var activity = Activity;
-                var chromeClient = new X5HybridChromeClient(_handler, activity);
+                var chromeClient = new X5HybridChromeClient(_handler, Activity);
 
                 _webView.AddJavascriptInterface(_handler, "breeze");
                 _webView.WebViewClient = client;
@@ -188,7 +187,7 @@ namespace LanlaLix
         {
             if (this._webView != null)
             {
-                Android.Views.View content = (this._webView as ViewGroup).GetChildAt(0);
+                Android.Views.View content = this._webView.GetChildAt(0);
                 content.AddOnLayoutChangeListener(this);
             }
         }
