@@ -52,6 +52,48 @@ namespace LanlaLix
 			return type == null ? DateTime.Now.ToFileTime().ToString() : type + DateTime.Now.ToFileTime().ToString();
 		}
 
+		/// <summary>
+		/// Fetches the thumbnail (the launcher icon when there is no image or it can't be fetched)
+		/// and sends the message to the scene, off the UI thread.
+		/// </summary>
+		private void SendInBackground(WXMediaMessage msg, string image, int scene)
+		{
+			Task.Run(() =>
+			{
+				using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+				{
+					if (!string.IsNullOrEmpty(image))
+					{
+						try
+						{
+							System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
+							System.IO.Stream stream = response.GetResponseStream();
+							stream.CopyTo(ms);
+							ms.Seek(0, System.IO.SeekOrigin.Begin);
+							Bitmap bitmap = BitmapFactory.DecodeStream(ms);
+							msg.SetThumbImage(bitmap);
+						}
+						catch (Exception)
+						{
+							Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+							msg.SetThumbImage(bitmap);
+						}
+					}
+					else
+					{
+						Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
+						msg.SetThumbImage(bitmap);
+					}
+
+					SendMessageToWX.Req req = new SendMessageToWX.Req();
+					req.Transaction = BuildTransaction("webpage");
+					req.Message = msg;
+					req.Scene = scene;
+					_weChatApi.SendReq(req);
+				}
+			});
+		}
+
 		public void OnReq(Com.Tencent.MM.Sdk.Modelbase.BaseReq p0)
 		{
 		}
@@ -93,40 +135,7 @@ namespace LanlaLix
 				msg.Title = title;
 				msg.Description = "分享来自#示例学院#";
 
-				Task.Run(() =>
-				{
-					using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
-					{
-						if (!string.IsNullOrEmpty(image))
-						{
-							try
-							{
-								System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
-								System.IO.Stream stream = response.GetResponseStream();
-								stream.CopyTo(ms);
-								ms.Seek(0, System.IO.SeekOrigin.Begin);
-								Bitmap bitmap = BitmapFactory.DecodeStream(ms);
-								msg.SetThumbImage(bitmap);
-							}
-							catch (Exception)
-							{
-								Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-								msg.SetThumbImage(bitmap);
-							}
-						}
-						else
-						{
-							Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-							msg.SetThumbImage(bitmap);
-						}
-
-						SendMessageToWX.Req req = new SendMessageToWX.Req();
-						req.Transaction = BuildTransaction("webpage");
-						req.Message = msg;
-						req.Scene = SendMessageToWX.Req.WXSceneSession;
-						_weChatApi.SendReq(req);
-					}
-				});
+				SendInBackground(msg, image, SendMessageToWX.Req.WXSceneSession);
 			}
 			Finish();
 		}
@@ -145,40 +154,7 @@ namespace LanlaLix
 				msg.Title = title;
 				msg.Description = "分享来自#示例学院#";
 
-				Task.Run(() =>
-				{
-					using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
-					{
-						if (!string.IsNullOrEmpty(image))
-						{
-							try
-							{
-								System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
-								System.IO.Stream stream = response.GetResponseStream();
-								stream.CopyTo(ms);
-								ms.Seek(0, System.IO.SeekOrigin.Begin);
-								Bitmap bitmap = BitmapFactory.DecodeStream(ms);
-								msg.SetThumbImage(bitmap);
-							}
-							catch (Exception)
-							{
-								Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-								msg.SetThumbImage(bitmap);
-							}
-						}
-						else
-						{
-							Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-							msg.SetThumbImage(bitmap);
-						}
-
-						SendMessageToWX.Req req = new SendMessageToWX.Req();
-						req.Transaction = BuildTransaction("webpage");
-						req.Message = msg;
-						req.Scene = SendMessageToWX.Req.WXSceneTimeline;
-						_weChatApi.SendReq(req);
-					}
-				});
+				SendInBackground(msg, image, SendMessageToWX.Req.WXSceneTimeline);
 			}
 			Finish();
 		}
@@ -196,40 +172,7 @@ namespace LanlaLix
 				msg.Title = title;
 				msg.Description = "分享来自#示例学院#";
 
-				Task.Run(() =>
-				{
-					using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
-					{
-						if (!string.IsNullOrEmpty(image))
-						{
-							try
-							{
-								System.Net.WebResponse response = WebEventHandler.LoadRemoteUrl(image);
-								System.IO.Stream stream = response.GetResponseStream();
-								stream.CopyTo(ms);
-								ms.Seek(0, System.IO.SeekOrigin.Begin);
-								Bitmap bitmap = BitmapFactory.DecodeStream(ms);
-								msg.SetThumbImage(bitmap);
-							}
-							catch (Exception)
-							{
-								Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-								msg.SetThumbImage(bitmap);
-							}
-						}
-						else
-						{
-							Bitmap bitmap = BitmapFactory.DecodeResource(Resources, Resource.Mipmap.ic_launcher_round);
-							msg.SetThumbImage(bitmap);
-						}
-
-						SendMessageToWX.Req req = new SendMessageToWX.Req();
-						req.Transaction = BuildTransaction("webpage");
-						req.Message = msg;
-						req.Scene = SendMessageToWX.Req.WXSceneFavorite;
-						_weChatApi.SendReq(req);
-					}
-				});
+				SendInBackground(msg, image, SendMessageToWX.Req.WXSceneFavorite);
 			}
 			Finish();
 		}
