@@ -102,8 +102,9 @@ namespace WELRANIA.Tests
             return (a.Status.ToString(), a.NewestVersion, a.Description, a.RawData);
         }
 
+        // HUpdate runs as in the app, off the test's thread: it waits there for its downloads' events.
         bool Update(bool hupdate, byte[] data, List<string> status, List<int> progress) => hupdate
-            ? new HU.UpdateChecker().DoUpdate(server, data, app, cache, status.Add, progress.Add)
+            ? Task.Run(() => new HU.UpdateChecker().DoUpdate(server, data, app, cache, status.Add, p => { lock (progress) progress.Add(p); })).Result
             : new AU.UpdateChecker().DoUpdate(server, data, app, cache, status.Add, progress.Add);
 
         [Theory, InlineData(false), InlineData(true)]
@@ -139,7 +140,8 @@ namespace WELRANIA.Tests
             Assert.Equal(("new a", "new b", "keep"), (AppFile("a.txt"), AppFile("sub/b.txt"), AppFile("keep.txt")));
             Assert.Equal(new[] { "files/a.txt", "files/sub/b.txt" }, requested.Where(r => r.StartsWith("files/")));
             Assert.Contains(status, s => s.Contains("sub/b.txt"));
-            Assert.Equal(new[] { 50, 100 }, progress);
+            // HUpdate also reports each file while it downloads.
+            Assert.Equal(hupdate ? new[] { 50, 50, 100, 100 } : new[] { 50, 100 }, progress);
             Assert.Equal(data, LocalList(hupdate));
             Assert.Equal("NoUpdate", Check(hupdate, server).status);
             Assert.Empty(Directory.GetFiles(app, "*bak", SearchOption.AllDirectories));
@@ -167,6 +169,23 @@ namespace WELRANIA.Tests
             Assert.Equal("HasUpdate", Check(hupdate, server).status);
         }
 
+        [Theory, InlineData(false), InlineData(true)]
+        public void DoUpdate_RunsAgainAfterACancelledUpdate(bool hupdate)
+        {
+            Install(hupdate, ("a.txt", Text("old a")));
+            byte[] data = Publish("2", ("a.txt", Text("new a")));
+            var hu = new HU.UpdateChecker();
+            var au = new AU.UpdateChecker();
+            Func<Action<string>, bool> update = status => hupdate
+                ? Task.Run(() => hu.DoUpdate(server, data, app, cache, info => status(info), null)).Result
+                : au.DoUpdate(server, data, app, cache, status, null);
+
+            Assert.False(update(info => { hu.CancelUpdate(); au.CancelUpdate(); }));
+            Assert.Equal("old a", AppFile("a.txt"));
+            Assert.True(update(info => { }));
+            Assert.Equal("new a", AppFile("a.txt"));
+        }
+
         [Fact]
         public void DoUpdate_RefusesPathLeavingAppFolder_AndCancelPreDownloadStopsDownloading()
         {
@@ -181,7 +200,7 @@ namespace WELRANIA.Tests
             byte[] data = Publish("3", ("a.txt", Text("new a")), ("b.txt", Text("new b")));
             var checker = new HU.UpdateChecker();
             // Cancel as soon as the first download is announced: nothing after it is fetched or replaced.
-            Assert.False(checker.DoUpdate(server, data, app, cache, info => checker.CancelPreDownload(), null));
+            Assert.False(Task.Run(() => checker.DoUpdate(server, data, app, cache, info => checker.CancelPreDownload(), null)).Result);
             Assert.Equal(new[] { "files/a.txt" }, requested.Where(r => r.StartsWith("files/")));
             Assert.Equal("old a", AppFile("a.txt"));
             Assert.False(File.Exists(Path.Combine(app, "b.txt")));

@@ -105,6 +105,7 @@ namespace WELRANIA.AutoUpdater
 			string localFolder, string downloadBasePath, Action<string> statusCallback, Action<int> progressCallback)
 		{
 			cancelPreDownload = false;
+			cancelUpdate = false;
 
 			if (string.IsNullOrEmpty(localFolder))
 				return false;

@@ -104,6 +104,7 @@ namespace net.draleto.HUpdate
 		{
 			bool errorInUpdate = false;
 			cancelPreDownload = false;
+			cancelUpdate = false;
 
 			if (string.IsNullOrEmpty(localFolder))
 			{
@@ -267,7 +268,8 @@ namespace net.draleto.HUpdate
 							try
 							{
 								if (deleDetail != null) deleDetail(string.Format("[{0}/{1}]正在下载：{2}", currentFileIndex, files.Count, file.RelativePath));
-								wc.DownloadFile(new Uri(file.RemoteFileUrl(server)), file.TempFilePath);
+								wc.DownloadFileAsync(new Uri(file.RemoteFileUrl(server)), file.TempFilePath);
+								while (!needDownload) System.Threading.Thread.Sleep(10);
 								if (failed)
 								{
 									throw failException == null ? new Exception("No error message.") : failException;
