@@ -290,6 +290,24 @@ namespace LanlaLix.Tests
             Assert.Contains("video renderer released", Shown);
         }
 
+        [Fact]
+        public void A_pull_error_reply_without_a_session_leaves_the_player_waiting_and_the_app_running()
+        {
+            var pulls = new ConcurrentQueue<string>();
+            var stops = new ConcurrentQueue<string>();
+            Routes["/webrtc/v1/pullstream"] = r => { pulls.Enqueue("pull"); return "{\"errcode\":10001,\"errmsg\":\"stream not found\"}"; };
+            Routes["//webrtc/v1/stopstream"] = r => { stops.Enqueue("stop"); return "{}"; };
+            Environment.SetEnvironmentVariable("LIVE_SIGNALING_HOST", _serverUrl.TrimEnd('/'));
+            OpenWindow(false);
+
+            Call("startLiving", "live", "webrtc://live.example.test/live/room1");
+            Until(() => pulls.Count == 1);
+            Call("goBack");
+            Until(() => stops.Count == 1);
+            Assert.DoesNotContain(Shown, l => l.StartsWith("live video answer"));
+            Assert.Empty(Scripts("onLivingDisconnected"));
+        }
+
         [Theory]
         [InlineData("LESSON-42")]
         [InlineData(null)]

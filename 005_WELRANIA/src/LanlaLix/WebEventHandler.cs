@@ -1346,10 +1346,10 @@ namespace LanlaLix
                 var errcode = json.GetInt("errcode");
                 // The server signature is kept because SignalingStop must send it back to end this
                 // same session. Each new offer overwrites it.
-                _serverSignature = json.GetString("svrsig");
-                var remoteSdp = new Org.Json.JSONObject(json.GetString("remotesdp"));
-                var type = remoteSdp.GetString("type");
-                var remoteSdpText = remoteSdp.GetString("sdp");
+                _serverSignature = json.OptString("svrsig");
+                var remoteSdp = new Org.Json.JSONObject(json.OptString("remotesdp", "{}"));
+                var type = remoteSdp.OptString("type");
+                var remoteSdpText = remoteSdp.OptString("sdp");
                 // The remote SDP is applied only for a zero error code, an "answer" type and a
                 // non-empty SDP. Any other reply leaves the player without a remote description.
                 if (errcode == 0 && type == "answer" && remoteSdpText.Length > 0)

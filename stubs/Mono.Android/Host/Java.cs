@@ -115,6 +115,8 @@ namespace Org.Json
 		public JSONObject Put (string name, JSONObject value) { json [name] = value.json.DeepClone (); return this; }
 		public int GetInt (string name) => (int) json [name];
 		public string GetString (string name) => json [name] is System.Text.Json.Nodes.JsonValue value && value.TryGetValue (out string text) ? text : json [name].ToJsonString ();
+		public string OptString (string name) => OptString (name, "");
+		public string OptString (string name, string fallback) => json [name] == null ? fallback : GetString (name);
 
 		public override string ToString () => json.ToJsonString ();
 	}
