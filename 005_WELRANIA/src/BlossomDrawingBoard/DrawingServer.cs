@@ -664,7 +664,7 @@ namespace BlossomDrawingBoard
             ServerUser existingUser = existingConn.UserData as ServerUser;
             if (existingUser.CurrentRoom != null)
             {
-               lock (existingUser.CurrentRoom)
+               lock (existingUser.CurrentRoom.RoomLock)
                {
                   if (existingUser.IsRoomHost)
                   {
