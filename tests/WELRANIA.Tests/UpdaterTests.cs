@@ -102,9 +102,12 @@ namespace WELRANIA.Tests
             return (a.Status.ToString(), a.NewestVersion, a.Description, a.RawData);
         }
 
-        // HUpdate runs as in the app, off the test's thread: it waits there for its downloads' events.
+        // As in the app, off the test's thread: HUpdate waits there for its downloads' events.
+        bool HUpdate(HU.UpdateChecker checker, byte[] data, HU.UpdateChecker.UpdateDetailInfoDelegate status, HU.UpdateChecker.UpdateDownloadProgressDelegate progress) =>
+            Task.Run(() => checker.DoUpdate(server, data, app, cache, status, progress)).Result;
+
         bool Update(bool hupdate, byte[] data, List<string> status, List<int> progress) => hupdate
-            ? Task.Run(() => new HU.UpdateChecker().DoUpdate(server, data, app, cache, status.Add, p => { lock (progress) progress.Add(p); })).Result
+            ? HUpdate(new HU.UpdateChecker(), data, status.Add, p => { lock (progress) progress.Add(p); })
             : new AU.UpdateChecker().DoUpdate(server, data, app, cache, status.Add, progress.Add);
 
         [Theory, InlineData(false), InlineData(true)]
@@ -177,7 +180,7 @@ namespace WELRANIA.Tests
             var hu = new HU.UpdateChecker();
             var au = new AU.UpdateChecker();
             Func<Action<string>, bool> update = status => hupdate
-                ? Task.Run(() => hu.DoUpdate(server, data, app, cache, info => status(info), null)).Result
+                ? HUpdate(hu, data, info => status(info), null)
                 : au.DoUpdate(server, data, app, cache, status, null);
 
             Assert.False(update(info => { hu.CancelUpdate(); au.CancelUpdate(); }));
@@ -200,7 +203,7 @@ namespace WELRANIA.Tests
             byte[] data = Publish("3", ("a.txt", Text("new a")), ("b.txt", Text("new b")));
             var checker = new HU.UpdateChecker();
             // Cancel as soon as the first download is announced: nothing after it is fetched or replaced.
-            Assert.False(Task.Run(() => checker.DoUpdate(server, data, app, cache, info => checker.CancelPreDownload(), null)).Result);
+            Assert.False(HUpdate(checker, data, info => checker.CancelPreDownload(), null));
             Assert.Equal(new[] { "files/a.txt" }, requested.Where(r => r.StartsWith("files/")));
             Assert.Equal("old a", AppFile("a.txt"));
             Assert.False(File.Exists(Path.Combine(app, "b.txt")));
